@@ -432,7 +432,7 @@ namespace ElnoZo
 				// 摘要
 				str = PrintData.data[PrintData.printPos].memo;
 				if( PrintData.data[PrintData.printPos].companionTab == true ) {
-					TabData tabData = null;
+					TabData tabData;
 					dataset.tab.getById(out title, out memo, out tabData, 
 							PrintData.data[PrintData.printPos].idCompanionTab );
 					// The companion ledger's name is appended to the memo inside 《》.
@@ -454,7 +454,7 @@ namespace ElnoZo
 					// method.
 					if( taxingDistrictData.rate != 0 ) {
 						str = str + taxingDistrictData.rate.ToString() + "%";
-						switch( taxingDistrictData.roundingOff ) {
+						switch( (TaxData.RFragKind)taxingDistrictData.roundingOff ) {
 						case TaxData.RFragKind.切捨て:
 							str += " 切捨て";
 							break;

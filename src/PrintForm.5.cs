@@ -366,7 +366,7 @@ namespace ElnoZo
                 }
 
                 //帳簿情報
-                Int32 idTab;
+                UInt32 idTab;
                 idTab = PrintData.data[PrintData.printPos].idTab;
                 dataset.tab.getById(out companyName, out password, out Tabtemp, idTab);
                 //種類

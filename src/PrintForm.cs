@@ -244,12 +244,12 @@ namespace ElnoZo
 
             //印刷ボタンを消したツールバー(印刷できないように)
             ToolStrip toolStrip1 = (ToolStrip)printPreviewDialog.Controls["toolStrip1"];
-            // A larger toolbar font and height keep the preview zoom controls readable.
-            toolStrip1.Font = new System.Drawing.Font("MS ゴシック", 12);	//フォント変更(倍率用)
-            toolStrip1.Height = 30;	//高さ変更(倍率用)
 
             if (toolStrip1 != null)
             {
+                // A larger toolbar font and height keep the preview zoom controls readable.
+                toolStrip1.Font = new System.Drawing.Font("MS ゴシック", 12);	//フォント変更(倍率用)
+                toolStrip1.Height = 30;	//高さ変更(倍率用)
                 // The print button is hidden so a job can only start from btn_Print, which runs
                 // the printer dialog first.
                 toolStrip1.Items["printToolStripButton"].Visible = false;
