@@ -125,9 +125,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_TabPrint
 			// 
-			this.radioBtn_TabPrint.AutoSize = true;
 			this.radioBtn_TabPrint.Location = new System.Drawing.Point(20, 20);
 			this.radioBtn_TabPrint.Name = "radioBtn_TabPrint";
+			this.radioBtn_TabPrint.Size = new System.Drawing.Size(130, 18);
 			this.radioBtn_TabPrint.TabIndex = 0;
 			this.radioBtn_TabPrint.Text = "帳簿";
 			this.radioBtn_TabPrint.UseVisualStyleBackColor = true;
@@ -135,9 +135,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_AccountTitle
 			// 
-			this.radioBtn_AccountTitle.AutoSize = true;
 			this.radioBtn_AccountTitle.Location = new System.Drawing.Point(160, 20);
 			this.radioBtn_AccountTitle.Name = "radioBtn_AccountTitle";
+			this.radioBtn_AccountTitle.Size = new System.Drawing.Size(130, 18);
 			this.radioBtn_AccountTitle.TabIndex = 1;
 			this.radioBtn_AccountTitle.Text = "科目";
 			this.radioBtn_AccountTitle.UseVisualStyleBackColor = true;
@@ -145,9 +145,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_YearAccountTitle
 			// 
-			this.radioBtn_YearAccountTitle.AutoSize = true;
 			this.radioBtn_YearAccountTitle.Location = new System.Drawing.Point(300, 20);
 			this.radioBtn_YearAccountTitle.Name = "radioBtn_YearAccountTitle";
+			this.radioBtn_YearAccountTitle.Size = new System.Drawing.Size(130, 18);
 			this.radioBtn_YearAccountTitle.TabIndex = 2;
 			this.radioBtn_YearAccountTitle.Text = "年間科目一覧";
 			this.radioBtn_YearAccountTitle.UseVisualStyleBackColor = true;
@@ -155,9 +155,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_Pay
 			// 
-			this.radioBtn_Pay.AutoSize = true;
 			this.radioBtn_Pay.Location = new System.Drawing.Point(480, 20);
 			this.radioBtn_Pay.Name = "radioBtn_Pay";
+			this.radioBtn_Pay.Size = new System.Drawing.Size(130, 18);
 			this.radioBtn_Pay.TabIndex = 3;
 			this.radioBtn_Pay.Text = "支払・入金一覧表";
 			this.radioBtn_Pay.UseVisualStyleBackColor = true;
@@ -338,27 +338,27 @@ namespace ElnoZo {
 			// 
 			// radioBtn_Debtor
 			// 
-			this.radioBtn_Debtor.AutoSize = true;
 			this.radioBtn_Debtor.Location = new System.Drawing.Point(34, 40);
 			this.radioBtn_Debtor.Name = "radioBtn_Debtor";
+			this.radioBtn_Debtor.Size = new System.Drawing.Size(200, 18);
 			this.radioBtn_Debtor.TabIndex = 15;
 			this.radioBtn_Debtor.Text = "借方";
 			this.radioBtn_Debtor.UseVisualStyleBackColor = true;
 			// 
 			// radioBtn_Creditor
 			// 
-			this.radioBtn_Creditor.AutoSize = true;
 			this.radioBtn_Creditor.Location = new System.Drawing.Point(34, 70);
 			this.radioBtn_Creditor.Name = "radioBtn_Creditor";
+			this.radioBtn_Creditor.Size = new System.Drawing.Size(200, 18);
 			this.radioBtn_Creditor.TabIndex = 16;
 			this.radioBtn_Creditor.Text = "貸方";
 			this.radioBtn_Creditor.UseVisualStyleBackColor = true;
 			// 
 			// radioBtn_Both
 			// 
-			this.radioBtn_Both.AutoSize = true;
 			this.radioBtn_Both.Location = new System.Drawing.Point(34, 100);
 			this.radioBtn_Both.Name = "radioBtn_Both";
+			this.radioBtn_Both.Size = new System.Drawing.Size(200, 18);
 			this.radioBtn_Both.TabIndex = 17;
 			this.radioBtn_Both.Text = "借方・貸方の両方";
 			this.radioBtn_Both.UseVisualStyleBackColor = true;
@@ -508,9 +508,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_PageAll
 			// 
-			this.radioBtn_PageAll.AutoSize = true;
 			this.radioBtn_PageAll.Location = new System.Drawing.Point(15, 20);
 			this.radioBtn_PageAll.Name = "radioBtn_PageAll";
+			this.radioBtn_PageAll.Size = new System.Drawing.Size(100, 18);
 			this.radioBtn_PageAll.TabIndex = 0;
 			this.radioBtn_PageAll.Text = "全ページ";
 			this.radioBtn_PageAll.UseVisualStyleBackColor = true;
@@ -518,9 +518,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_PageOdd
 			// 
-			this.radioBtn_PageOdd.AutoSize = true;
 			this.radioBtn_PageOdd.Location = new System.Drawing.Point(125, 20);
 			this.radioBtn_PageOdd.Name = "radioBtn_PageOdd";
+			this.radioBtn_PageOdd.Size = new System.Drawing.Size(100, 18);
 			this.radioBtn_PageOdd.TabIndex = 1;
 			this.radioBtn_PageOdd.Text = "奇数ページ";
 			this.radioBtn_PageOdd.UseVisualStyleBackColor = true;
@@ -528,9 +528,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_PageEven
 			// 
-			this.radioBtn_PageEven.AutoSize = true;
 			this.radioBtn_PageEven.Location = new System.Drawing.Point(245, 20);
 			this.radioBtn_PageEven.Name = "radioBtn_PageEven";
+			this.radioBtn_PageEven.Size = new System.Drawing.Size(100, 18);
 			this.radioBtn_PageEven.TabIndex = 2;
 			this.radioBtn_PageEven.Text = "偶数ページ";
 			this.radioBtn_PageEven.UseVisualStyleBackColor = true;
@@ -538,9 +538,9 @@ namespace ElnoZo {
 			// 
 			// radioBtn_PageSelect
 			// 
-			this.radioBtn_PageSelect.AutoSize = true;
 			this.radioBtn_PageSelect.Location = new System.Drawing.Point(15, 46);
 			this.radioBtn_PageSelect.Name = "radioBtn_PageSelect";
+			this.radioBtn_PageSelect.Size = new System.Drawing.Size(100, 18);
 			this.radioBtn_PageSelect.TabIndex = 3;
 			this.radioBtn_PageSelect.Text = "指定ページ";
 			this.radioBtn_PageSelect.UseVisualStyleBackColor = true;
@@ -612,18 +612,18 @@ namespace ElnoZo {
 			// 
 			// radioBtn_LeftHole
 			// 
-			this.radioBtn_LeftHole.AutoSize = true;
 			this.radioBtn_LeftHole.Location = new System.Drawing.Point(15, 20);
 			this.radioBtn_LeftHole.Name = "radioBtn_LeftHole";
+			this.radioBtn_LeftHole.Size = new System.Drawing.Size(75, 18);
 			this.radioBtn_LeftHole.TabIndex = 0;
 			this.radioBtn_LeftHole.Text = "左穴面";
 			this.radioBtn_LeftHole.UseVisualStyleBackColor = true;
 			// 
 			// radioBtn_RightHole
 			// 
-			this.radioBtn_RightHole.AutoSize = true;
 			this.radioBtn_RightHole.Location = new System.Drawing.Point(100, 20);
 			this.radioBtn_RightHole.Name = "radioBtn_RightHole";
+			this.radioBtn_RightHole.Size = new System.Drawing.Size(75, 18);
 			this.radioBtn_RightHole.TabIndex = 1;
 			this.radioBtn_RightHole.Text = "右穴面";
 			this.radioBtn_RightHole.UseVisualStyleBackColor = true;

@@ -189,6 +189,7 @@ namespace ElnoZo
             chkBox_PrintMonth.Checked = optiondataset.printMonth;
             chkBox_NoTitle.Checked = optiondataset.printTabName;
             chkBox_NumPrintPage.Checked = optiondataset.printNumPrintPage;
+            if (chkBox_NumPrintPage.Checked) chkBox_NumPrintPage_Click(chkBox_NumPrintPage, EventArgs.Empty);	//開始ページ番号の欄にする
 
             // Option checkboxes are loaded before DefaultStatus runs, so status logic sees the
             // saved values.
@@ -229,6 +230,14 @@ namespace ElnoZo
 
             //PrintPreviewDialogの設定
             setPrintPreviewDialog();
+
+            //オプションデータの読み込み（閉じるで保存するので、帳簿印刷と同じ値から始める）
+            chkBox_PrintPageNumber.Checked = optiondataset.printPageNum;
+            chkBox_PrintCompany.Checked = optiondataset.printCompany;
+            chkBox_AccountingPeriod.Checked = optiondataset.printAccountingPeriod;
+            chkBox_PrintMonth.Checked = optiondataset.printMonth;
+            chkBox_NoTitle.Checked = optiondataset.printTabName;
+            chkBox_NumPrintPage.Checked = optiondataset.printNumPrintPage;
 
             SearchPrintStatus();
             // printState is set after SearchPrintStatus. Any radio CheckedChanged raised during
