@@ -35,6 +35,10 @@ namespace ElnoZo.Tests {
 			return (T)typeof(PrintForm).GetNestedType("PrintData", ALL).GetField(name).GetValue(null);
 		}
 
+		public static void SetData(string name, object value) {
+			typeof(PrintForm).GetNestedType("PrintData", ALL).GetField(name).SetValue(null, value);
+		}
+
 		/// <summary>
 		/// 起動処理と同じように帳簿ファイルを読み込む
 		/// </summary>
@@ -71,21 +75,57 @@ namespace ElnoZo.Tests {
 		/// プレビューと同じ手順（PrintData.init → makePrintData）で印刷データを作り、
 		/// printDocument をプレビュー用コントローラで最後まで流す。描いたページ数を返す（作れなければ -1）
 		/// </summary>
-		public static int RunPreview(PrintForm form) {
+		public static void InitPrintData() {
 			typeof(PrintForm).GetNestedType("PrintData", ALL).GetMethod("init").Invoke(null, null);
+		}
+
+		public static int RunPreview(PrintForm form) {
+			InitPrintData();
 			if (!(bool)Call(form, "makePrintData")) return -1;
 			PrintDocument document = Get<PrintDocument>(form, "printDocument");
 			PreviewPrintController controller = new PreviewPrintController();
 			document.PrintController = controller;
-			document.Print();
+			using (Record(form)) document.Print();
 			return controller.GetPreviewPageInfo().Length;
 		}
 
+		// 各ページの書き始めの印刷位置と、書き終えたときの原点のずれ（mm）
+		public static List<int> PageStarts = new List<int>();
+		public static List<System.Drawing.PointF> PageOffsets = new List<System.Drawing.PointF>();
+
 		/// <summary>
-		/// action の間に出た MessageBox を閉じ、その本文を返す（出なければ空のリスト）
+		/// 印刷画面の PrintPage の前後に記録を差し込む（Dispose で元に戻す）
 		/// </summary>
-		public static List<string> CloseMessageBoxes(Action action) {
+		public static IDisposable Record(PrintForm form) {
+			PrintDocument document = Get<PrintDocument>(form, "printDocument");
+			PrintPageEventHandler formHandler = (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), form,
+				typeof(PrintForm).GetMethod("printDocument_PrintPage", ALL));
+			PrintPageEventHandler before = delegate { PageStarts.Add(Data<int>("printPos")); };
+			PrintPageEventHandler after = delegate(object sender, PrintPageEventArgs e) {
+				PageOffsets.Add(new System.Drawing.PointF(e.Graphics.Transform.OffsetX, e.Graphics.Transform.OffsetY));
+			};
+			PageStarts.Clear();
+			PageOffsets.Clear();
+			document.PrintPage -= formHandler;
+			document.PrintPage += before;
+			document.PrintPage += formHandler;
+			document.PrintPage += after;
+			return new Restore(delegate { document.PrintPage -= before; document.PrintPage -= after; });
+		}
+
+		class Restore : IDisposable {
+			Action action;
+			public Restore(Action action) { this.action = action; }
+			public void Dispose() { action(); }
+		}
+
+		/// <summary>
+		/// action の間に出た MessageBox とプレビューのダイアログを閉じ、印刷ダイアログは OK で閉じる。
+		/// 出た MessageBox の本文を返す（出なければ空のリスト）
+		/// </summary>
+		public static List<string> CloseDialogs(Action action, PrintForm form = null) {
 			List<string> texts = new List<string>();
+			int previewTicks = 0;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate {
@@ -93,7 +133,14 @@ namespace ElnoZo.Tests {
 					if (open.GetType().Name == "MessageBoxForm") {
 						texts.Add(MessageText(open));
 						open.Close();
+					} else if (open is PrintPreviewDialog && ++previewTicks > (PageStarts.Count > 0 ? 5 : 60)) {
+						open.Close();	// ページを描き終えてから閉じる
 					}
+				}
+				if (form != null) {
+					PrintDialog printDialog = Get<PrintDialog>(form, "printDialog");
+					Form dialogForm = Get<Form>(printDialog, "form");
+					if (dialogForm != null && dialogForm.Visible) Get<Button>(printDialog, "accept_button").PerformClick();
 				}
 			};
 			timer.Start();

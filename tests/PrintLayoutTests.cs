@@ -135,7 +135,9 @@ namespace ElnoZo.Tests {
 		public void SearchResultPrintFromTheStartWithAWord(int paper) {
 			ElnoZoDatasetMgr dataset = FormDriver.ReadLedger(FormDriver.SamplePath);
 			using (PrintForm form = new PrintForm(dataset, Program.searchMemo(dataset, "代"), "代", FormDriver.Options())) {
+				form.Show();
 				Assert.False(FormDriver.Get<Panel>(form, "panel1").Visible);
+				Assert.True(FormDriver.Get<ComboBox>(form, "cmBox_Paper").Visible);
 				FormDriver.Choose(form, "cmBox_Paper", paper);
 				Assert.Equal(1, FormDriver.RunPreview(form));
 				// 電車代 8×860、ガス代 5,500、電気代 8,800 + 9,900、バス代 540（どれも出金なので借方へ）
