@@ -785,6 +785,7 @@ namespace ElnoZo {
 			this.label_CautionString.Location = new System.Drawing.Point(12, 88);
 			this.label_CautionString.Name = "label_CautionString";
 			this.label_CautionString.TabIndex = 3;
+			this.label_CautionString.Visible = false;
 			this.label_CautionString.Text = "※奇数と偶数のページが混ざっています\n　穴あき用紙の表と裏に注意してください";
 			// 
 			// PreviewImage

@@ -98,7 +98,7 @@ namespace ElnoZo.Tests {
 				IList debtorRows = FormDriver.Data<IList>("dataYearAccountTitleDebtor");
 				IList creditorRows = FormDriver.Data<IList>("dataYearAccountTitleCreditor");
 				Assert.Equal(6, debtorRows.Count);		// 仕入高 消耗品費 旅費交通費 通信費 水道光熱費 雑費（資金移動は除く）
-				Assert.Equal(1, creditorRows.Count);	// 売上高
+				Assert.Single(creditorRows);	// 売上高
 				object supplies = debtorRows[1];
 				Assert.Equal("消耗品費", FormDriver.Get<AccountTitleData>(supplies, "accountTitle").name);
 				decimal[] month = FormDriver.Get<decimal[]>(supplies, "totalMonth");
