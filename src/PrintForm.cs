@@ -600,7 +600,11 @@ namespace ElnoZo
 
             // The preview renders with flgPrint false. This keeps it apart from a real print run.
             flgPrint = false;
+            // Mono leaves the preview's controller on the document after the dialog closes (.NET
+            // Framework puts the previous one back), so a later Print() would preview again.
+            PrintController controller = printDocument.PrintController;
             printPreviewDialog.ShowDialog();//プレビュー表示
+            printDocument.PrintController = controller;
         }
     }
 }

@@ -186,6 +186,7 @@ namespace ElnoZo.Tests {
 			DateTime started = DateTime.Now.AddSeconds(-1);
 			using (PrintForm form = OpenAllRowsOnB5()) {
 				SelectPages(form, "2-3");
+				Assert.Empty(FormDriver.CloseDialogs(() => FormDriver.Call(form, "btn_Preview_Click", null, EventArgs.Empty)));	// 利用者は印刷の前にプレビューを見る
 				Assert.Empty(FormDriver.CloseDialogs(() => FormDriver.Call(form, "btn_Print_Click", null, EventArgs.Empty), form));
 			}
 			string pdf = null;
