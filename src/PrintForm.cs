@@ -183,12 +183,7 @@ namespace ElnoZo
             setPrintPreviewDialog();
 
             //オプションデータの読み込み
-            chkBox_PrintPageNumber.Checked = optiondataset.printPageNum;
-            chkBox_PrintCompany.Checked = optiondataset.printCompany;
-            chkBox_AccountingPeriod.Checked = optiondataset.printAccountingPeriod;
-            chkBox_PrintMonth.Checked = optiondataset.printMonth;
-            chkBox_NoTitle.Checked = optiondataset.printTabName;
-            chkBox_NumPrintPage.Checked = optiondataset.printNumPrintPage;
+            loadPrintOptions();
             if (chkBox_NumPrintPage.Checked) chkBox_NumPrintPage_Click(chkBox_NumPrintPage, EventArgs.Empty);	//開始ページ番号の欄にする
 
             // Option checkboxes are loaded before DefaultStatus runs, so status logic sees the
@@ -232,17 +227,23 @@ namespace ElnoZo
             setPrintPreviewDialog();
 
             //オプションデータの読み込み（閉じるで保存するので、帳簿印刷と同じ値から始める）
+            loadPrintOptions();
+
+            SearchPrintStatus();
+            // printState is set after SearchPrintStatus. Any radio CheckedChanged raised during
+            // that call cannot leave a ledger mode behind.
+            printState = 4;
+        }
+
+        // 保存した印刷オプションをチェックボックスに読み込む（btn_Close_Click で保存する6項目）
+        private void loadPrintOptions()
+        {
             chkBox_PrintPageNumber.Checked = optiondataset.printPageNum;
             chkBox_PrintCompany.Checked = optiondataset.printCompany;
             chkBox_AccountingPeriod.Checked = optiondataset.printAccountingPeriod;
             chkBox_PrintMonth.Checked = optiondataset.printMonth;
             chkBox_NoTitle.Checked = optiondataset.printTabName;
             chkBox_NumPrintPage.Checked = optiondataset.printNumPrintPage;
-
-            SearchPrintStatus();
-            // printState is set after SearchPrintStatus. Any radio CheckedChanged raised during
-            // that call cannot leave a ledger mode behind.
-            printState = 4;
         }
 
         private void setPrintPreviewDialog()
