@@ -211,7 +211,8 @@ namespace ElnoZo
                     TabData tabData;
                     for (int pageChk = 1; this.printPageSelectNumList.IndexOf(pageChk) < 0; pageChk = PrintData.printPos / lineNum + 1)
                     {
-                        for (int i = 0; PrintData.printPos < PrintData.data.Count && i < ((this.cmBox_Paper.SelectedIndex != 2) ? lineNum : (lineNum + 1)); i++)
+                        // On the third paper choice only page 1 holds lineNum + 1 rows; later pages hold lineNum.
+                        for (int i = 0; PrintData.printPos < PrintData.data.Count && i < ((this.cmBox_Paper.SelectedIndex != 2 || pageChk > 1) ? lineNum : (lineNum + 1)); i++)
                         {
                             this.dataset.tab.getById(out errorMessage, out errorCaption, out tabData, PrintData.data[PrintData.printPos].idTab);
                             PrintData.totalDebtor += (tabData.kind == 4) ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;

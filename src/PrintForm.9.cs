@@ -585,8 +585,10 @@ namespace ElnoZo
                     // 前月繰越のみ 
                     PrintData.balance = this.tabList[this.cmBox_TabName.SelectedIndex].initialBalance;
 
-                    // 検索日が始まる前の取引を削除
+                    // 検索日が始まる前の取引を前月繰越に入れてから削除
                     while (PrintData.data.Count > 0 && PrintData.data[0].date < startDate) { 
+                        PrintData.balance += PrintData.data[0].debtor;
+                        PrintData.balance -= PrintData.data[0].creditor;
                         PrintData.data.RemoveAt(0);
                     }
 

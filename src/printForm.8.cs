@@ -627,9 +627,9 @@ namespace ElnoZo
 			e.Graphics.FillRectangle(brush, x + radius, y + height - radius, width - radius * 2, radius);
 			e.Graphics.FillRectangle(brush, x, y + radius, radius, height - radius * 2);
 			e.Graphics.FillRectangle(brush, x + width - radius, y + radius, radius, height - radius * 2);
-			// The centre fill overlaps the edge strips, and the corner ellipses cover the corners,
+			// The centre fill lies between the edge strips, and the corner ellipses cover the corners,
 			// so the union of all these shapes forms the rounded rectangle.
-			e.Graphics.FillRectangle(brush, x + radius, y + radius, width - radius, height - radius);
+			e.Graphics.FillRectangle(brush, x + radius, y + radius, width - radius * 2, height - radius * 2);
 
 			// 四隅を描く
 			e.Graphics.FillEllipse(brush, x, y, radius * 2, radius * 2);											// 左上

@@ -88,6 +88,25 @@ namespace ElnoZo.Tests {
 			}
 		}
 
+		// 科目 2:消耗品費 を60行にして経費明細帳（1ページ目28行、以降27行）で3ページ目だけ：書き始めは 28 + 27 = 55 行目
+		[Fact]
+		public void PagesSkippedOnTheCostFormHoldTwentyEightRowsOnlyOnPageOne() {
+			string errMsg, logMsg;
+			ElnoZoDatasetMgr dataset = FormDriver.ReadLedger(FormDriver.SamplePath);
+			List<TransactionData> rows;
+			dataset.getSearchData(out errMsg, out logMsg, out rows, true, 0, false, 2, false, "", false, "", false, 0, 0, false, 0, 0);
+			for (int i = 0; i < 50; i++) dataset.addTransaction(out errMsg, out logMsg, rows[i % rows.Count]);
+			using (PrintForm form = new PrintForm(dataset, FormDriver.Options())) {
+				FormDriver.Check(form, "radioBtn_AccountTitle");
+				FormDriver.Choose(form, "cmBox_AccountTitle", 2);
+				FormDriver.Choose(form, "cmBox_Paper", 2);
+				FormDriver.Choose(form, "cmBox_EndMonth", 11);
+				SelectPages(form, "3");
+				Assert.Equal(1, FormDriver.RunPreview(form));
+				Assert.Equal(new[] { 55 }, FormDriver.PageStarts);
+			}
+		}
+
 		[Fact]
 		public void TheStartPageNumberIsCheckedAndASavedChoiceStillPrints() {
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ini");
