@@ -693,9 +693,10 @@ namespace ElnoZo
             {
                 case 0: // A4
                     // If the printer lists no A4 size, the current paper size is kept.
+                    // Mono gives the CUPS printer's sizes Kind Custom (RawKind 0), so there they are also found by name.
                     foreach (PaperSize windowsPaperSize in this.printDocument.PrinterSettings.PaperSizes)
                     {
-                        if (windowsPaperSize.Kind == PaperKind.A4)
+                        if (windowsPaperSize.Kind == PaperKind.A4 || windowsPaperSize.PaperName == "A4")
                         {
                             this.printDocument.DefaultPageSettings.PaperSize = windowsPaperSize;
                         }
@@ -711,7 +712,7 @@ namespace ElnoZo
                 case 1: // B5
                     foreach (PaperSize windowsPaperSize in this.printDocument.PrinterSettings.PaperSizes)
                     {
-                        if (windowsPaperSize.Kind == PaperKind.B5)
+                        if (windowsPaperSize.Kind == PaperKind.B5 || windowsPaperSize.PaperName == "B5 (JIS)")
                         {
                             this.printDocument.DefaultPageSettings.PaperSize = windowsPaperSize;
                         }

@@ -114,8 +114,11 @@ namespace ElnoZo.Tests {
 		[Fact]
 		public void PaymentScheduleListsReceivableBeforePayableOnTheirPayDates() {
 			using (PrintForm form = FormDriver.OpenSample()) {
+				FormDriver.Choose(form, "cmBox_Paper", 2);
+				FormDriver.RunPreview(form);		// コクヨ用紙の後でも、一覧表はＡ４横に戻る
 				FormDriver.Check(form, "radioBtn_Pay");
 				Assert.Equal(1, FormDriver.RunPreview(form));
+				Assert.Equal(1169, FormDriver.Get<System.Drawing.Printing.PrintDocument>(form, "printDocument").DefaultPageSettings.PaperSize.Height);
 				IList rows = FormDriver.Data<IList>("dataDebtCredit");
 				Assert.Equal(2, rows.Count);
 				Assert.Equal(3, FormDriver.Get<TabData>(rows[0], "tabData").kind);
