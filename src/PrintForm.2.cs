@@ -476,8 +476,8 @@ namespace ElnoZo
                             }
 
                             // Each kind 3 row is inserted after the last kind 3 row already in the
-                            // list, so kind 3 rows stay grouped ahead of kind 4 rows while keeping
-                            // their tab order.
+                            // list, or at the front when there is none yet, so kind 3 rows stay
+                            // grouped ahead of kind 4 rows while keeping their tab order.
                             if (rowData.tabData.kind == 3)
                             {
                                 int idx = PrintData.dataDebtCredit.Count - 1;
@@ -491,7 +491,7 @@ namespace ElnoZo
                                 }
                                 if (idx == -1)
                                 {
-                                    PrintData.dataDebtCredit.Add(rowData);
+                                    PrintData.dataDebtCredit.Insert(0, rowData);
                                 }
                             }
                             else

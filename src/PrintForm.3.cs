@@ -583,6 +583,8 @@ namespace ElnoZo
 			rect = new RectangleF( margin_left_x, (head_top_y + paper_height) / 2 - height, print_height, height );
 			sf.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", fnt, new SolidBrush(Color.Gray), rect, sf);
+			// 描画に使ったペン・ブラシ・書式・フォントを解放
+			foreach (IDisposable d in new IDisposable[] { pn, brush, sf, fnt }) d.Dispose();
 
 			// The last page ends the job, whatever page-selection mode is active.
 			if( pageNo == tabTitleHeight ) {

@@ -261,6 +261,8 @@ namespace ElnoZo
 			rct = new RectangleF(0, 128 - drawStrWide, 182, drawStrWide);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", printFont30, new SolidBrush(Color.Gray), rct, stringFormat);
+			// 描画に使ったブラシ・書式・フォントを解放
+			foreach (IDisposable d in new IDisposable[] { blackBrush, stringFormat, printFont30 }) d.Dispose();
 
 			// Returning false ends the print job, and returning true asks for another page. The
 			// last page always stops here, before any page-skipping logic runs.
@@ -487,6 +489,8 @@ namespace ElnoZo
 			rct = new RectangleF(0, 128 - drawStrWide, 182, drawStrWide);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", printFont30, new SolidBrush(Color.Gray), rct, stringFormat);
+			// 描画に使ったブラシ・書式・フォントを解放
+			foreach (IDisposable d in new IDisposable[] { blackBrush, stringFormat, printFont30 }) d.Dispose();
 
 			// The last page ends the job before any skipping is applied. Otherwise the selected
 			// page mode decides where printPos goes next.

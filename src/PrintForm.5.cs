@@ -566,6 +566,8 @@ namespace ElnoZo
             drawArea = new RectangleF(MarginSide, (TableTop + HeightTable) / 2 - tmpy, WidthTable, tmpy);
             strformat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString("体 験 版", fontTIAKEN, new System.Drawing.SolidBrush(System.Drawing.Color.Gray), drawArea, strformat);
+            // 描画に使ったペン・ブラシ・書式・フォントを解放
+            foreach (IDisposable d in new IDisposable[] { pen2, blackBrush, strformat, fontTIAKEN }) d.Dispose();
 
             // Returning false ends the print job after the last page.
             if (currentPage == totalPageCnt)

@@ -276,6 +276,8 @@ namespace ElnoZo {
 			rectf = new RectangleF(0, 128f - width, 182, width );
             format.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString( "体 験 版", ft, new SolidBrush(Color.Gray) , rectf, format );
+			// 描画に使ったブラシ・書式・フォントを解放
+			foreach (IDisposable d in new IDisposable[] { brush, format, ft }) d.Dispose();
 
             // The return value tells the caller whether another page follows. In odd/even and
             // page-select modes, printing continues only while printPos is still inside the data
@@ -679,6 +681,9 @@ namespace ElnoZo {
             rectf = new RectangleF(POSX, (POSY + LENY) / 2 - height, LENX, height);
             strformat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString("体 験 版", ft, new SolidBrush(Color.Gray), rectf, strformat);
+            // 描画に使ったペン・ブラシ・書式・フォントを解放
+            foreach (IDisposable d in new IDisposable[] { pen, ft_title, ft_title1, ft_caption, ft_caption1, ft_body, ft_f4x3,
+                                                           blk, fgHideBrush, strformat, ft }) d.Dispose();
 
             // printPage is advanced here, so the next PrintPage call draws the following page;
             // printing stops after page pageC + pageD.

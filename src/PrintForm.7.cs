@@ -225,6 +225,9 @@ namespace ElnoZo
 			rect = new System.Drawing.RectangleF(TEMPL, (BORDER + ITEM_MIN_WIDTH) / 2 - textHeight, ITEM_WIDTH, textHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", fontTotalItemTrial, new SolidBrush(System.Drawing.Color.Gray), rect, stringFormat);
+			// 描画に使ったペン・ブラシ・書式・フォントを解放
+			foreach (IDisposable d in new IDisposable[] { borderPen, basicPen, fontItemTitle, fontItem, fontItemCaption, fontItemNote, fontTotalItem,
+														 brushFont, brushTitle, brushItem, stringFormat, fontTotalItemTrial }) d.Dispose();
 			
 			// 終了判定
 			if (PrintData.printPage == totalpage) {

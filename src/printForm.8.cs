@@ -553,6 +553,8 @@ namespace ElnoZo
 			rec = new RectangleF(leftMargin, (headerHeight + titleRectangleHeight) / 2f - titleHeight, titleRectangleWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", underDevelopment_font, new System.Drawing.SolidBrush(Color.Gray), rec, sf);
+			// 描画に使ったペン・ブラシ・書式・フォントを解放
+			foreach (IDisposable d in new IDisposable[] { penRef, brush, sf, underDevelopment_font }) d.Dispose();
 
 			// 最終ページなら終了
 			if (pageNum == maxPage)
@@ -674,6 +676,8 @@ namespace ElnoZo
 				rec = new RectangleF(xPos - i * boxWidth, yPos, boxWidth, titleHeight);
 				e.Graphics.DrawString(tmpStr, font, brush, rec, sf);							   // 金額印刷
 			}
+			sf.Dispose();
+			brush.Dispose();
 		}
 
 		/// <summary>
