@@ -99,12 +99,12 @@ namespace ElnoZo
             e.Graphics.TranslateTransform(Int32.Parse(this.label_AdjustX.Text),
                 Int32.Parse(this.label_AdjustY.Text));
 
-            string companyName;
-            string password;
-            CompanyData temp;
-            TabData Tabtemp;
-            TaxingDistrictData txdtemp;
-            dataset.companyData.get(out companyName, out password, out temp);
+            string errMsg;
+            string logMsg;
+            CompanyData companyData;
+            TabData tabData;
+            TaxingDistrictData taxingDistrictData;
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // Ceiling division, so a partial last page counts as a page. For example, 45 rows at
             // 22 per page gives 2 full pages plus 1 partial page, 3 in all. With no rows the total
@@ -165,7 +165,7 @@ namespace ElnoZo
             WidthCol_Memo, tmpy);
             // When the tax-category line or the free-item line shares the header cell, the memo
             // caption moves to the top half. Otherwise it is centred vertically.
-            if (!this.optiondataset.printTaxingDistrict || temp.useFreeItem)
+            if (!this.optiondataset.printTaxingDistrict || companyData.useFreeItem)
             {
                 drawArea = new RectangleF(LeftMemo, TableTop + CellPadding,
       WidthCol_Memo, tmpy);
@@ -188,9 +188,9 @@ namespace ElnoZo
                 e.Graphics.DrawString(tmp, fontSet.col_Small, blackBrush, drawArea, strformat);
             }
 
-            if (temp.useFreeItem)
+            if (companyData.useFreeItem)
             {
-                tmp = temp.nameFreeItem;
+                tmp = companyData.nameFreeItem;
                 tmpy = fontSet.col_Small.GetHeight(e.Graphics);
                 drawArea = new RectangleF(LeftMemo, HeaderBottom - tmpy - CellPadding,
                 WidthCol_Memo, tmpy);
@@ -234,9 +234,9 @@ namespace ElnoZo
             {
                 if (this.optiondataset.dspCalendarChange)
                 {
-                    // Era year of January 1 of temp.year, for example "令和05", using the Japanese
+                    // Era year of January 1 of companyData.year, for example "令和05", using the Japanese
                     // calendar on a user-overridable culture.
-                    DateTime dt = new DateTime(Int32.Parse(temp.year.ToString()), 1, 1);
+                    DateTime dt = new DateTime(Int32.Parse(companyData.year.ToString()), 1, 1);
                     CultureInfo culture = new CultureInfo("ja-JP", true);
                     culture.DateTimeFormat.Calendar = new JapaneseCalendar();
                     DateTimeFormatInfo f = new DateTimeFormatInfo();
@@ -247,8 +247,8 @@ namespace ElnoZo
                 }
                 else
                 {
-                    // Assumes temp.year renders with at least four characters.
-                    tmp = temp.year.ToString().Substring(0, 4) + "年度" + " ";
+                    // Assumes companyData.year renders with at least four characters.
+                    tmp = companyData.year.ToString().Substring(0, 4) + "年度" + " ";
                 }
 
                 tmp = (cmBox_StartMonth.Text == cmBox_EndMonth.Text)
@@ -265,7 +265,7 @@ namespace ElnoZo
             {
                 if (this.optiondataset.dspCalendarChange)
                 {
-                    DateTime dtStart = new DateTime(Int32.Parse(temp.year.ToString()), Int32.Parse(temp.month.ToString()), 1);
+                    DateTime dtStart = new DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
                     // The period ends one day before the same month of the following year. For
                     // example, a start of April 1 gives an end of March 31 the next year.
                     DateTime dtEnd = dtStart.AddYears(1).AddDays(-1);
@@ -282,7 +282,7 @@ namespace ElnoZo
 
                     tmp = "会計期間："
                             + dtStart.ToString("ggyy", culture) + "年"
-                            + temp.month.ToString() + "月"
+                            + companyData.month.ToString() + "月"
                             + " ～ "
                             + dtEnd.ToString("ggyy", culture) + "年"
                             + year2
@@ -290,13 +290,13 @@ namespace ElnoZo
                 }
                 else
                 {
-                    DateTime dtStart = new DateTime(Int32.Parse(temp.year.ToString()), Int32.Parse(temp.month.ToString()), 1);
+                    DateTime dtStart = new DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
                     DateTime dtEnd = dtStart.AddYears(1).AddDays(-1);
                     string year2 = (Int32.Parse(dtEnd.ToString("MM")) < 10) ? dtEnd.ToString().Substring(6, 1) : dtEnd.ToString().Substring(5, 2);
 
                     tmp = "会計期間："
-                            + temp.year.ToString() + "年"
-                            + temp.month.ToString() + "月"
+                            + companyData.year.ToString() + "年"
+                            + companyData.month.ToString() + "月"
                             + " ～ "
                             + dtEnd.ToString("yyyy") + "年"
                             + year2
@@ -311,7 +311,7 @@ namespace ElnoZo
             }
             if (this.chkBox_PrintCompany.Checked)
             {
-                tmp = temp.name;
+                tmp = companyData.name;
                 tmpy = fontSet.companyName.GetHeight(e.Graphics);
                 drawArea = new RectangleF(MarginSide, TableTop + HeightTable + CellPadding,
       WidthTable - CellPadding, tmpy);
@@ -368,9 +368,9 @@ namespace ElnoZo
                 //帳簿情報
                 UInt32 idTab;
                 idTab = PrintData.data[PrintData.printPos].idTab;
-                dataset.tab.getById(out companyName, out password, out Tabtemp, idTab);
+                dataset.tab.getById(out errMsg, out logMsg, out tabData, idTab);
                 //種類
-                switch (Tabtemp.kind)
+                switch (tabData.kind)
                 {
                     case 0:
                         tmp = "現金出納帳";
@@ -398,7 +398,7 @@ namespace ElnoZo
                 e.Graphics.DrawString(tmp, fontSet.accountTitleTabKind, blackBrush, drawArea, strformat);
 
                 //帳簿名称
-                tmp = Tabtemp.name;
+                tmp = tabData.name;
                 tmpy = fontSet.accountTitleTabName.GetHeight(e.Graphics);
                 drawArea = new RectangleF(LeftTab, RowTop + ExtraRow * (lineCntW1 + 1) - tmpy - CellPadding,
                     WidthCol_Tab, tmpy);
@@ -410,10 +410,10 @@ namespace ElnoZo
 
                 if (PrintData.data[PrintData.printPos].companionTab)
                 {
-                    // This overwrites Tabtemp. It is fetched again at line 420 so the debit and
+                    // This overwrites tabData. It is fetched again below so the debit and
                     // credit logic sees this row's own book.
-                    dataset.tab.getById(out companyName, out password, out Tabtemp, PrintData.data[PrintData.printPos].idCompanionTab);
-                    tmp = tmp + "《" + Tabtemp.name + "》";
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
+                    tmp = tmp + "《" + tabData.name + "》";
                 }
                 tmpy = fontSet.memo.GetHeight(e.Graphics);
                 drawArea = new RectangleF(LeftMemo, RowTop + ExtraRow * lineCntW1 + CellPadding,
@@ -422,17 +422,17 @@ namespace ElnoZo
                 e.Graphics.DrawString(tmp, fontSet.memo, blackBrush, drawArea, strformat);
 
                 // The flag reads inverted: tax text is printed when printTaxingDistrict is false,
-                // which matches the header at line 155.
+                // which matches the header above.
                 if (!this.optiondataset.printTaxingDistrict)
                 {
-                    dataset.taxingDistrict.getById(out companyName, out password, out txdtemp, PrintData.data[PrintData.printPos].idTaxingDistrict);
-                    tmp = txdtemp.name;
+                    dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxingDistrictData, PrintData.data[PrintData.printPos].idTaxingDistrict);
+                    tmp = taxingDistrictData.name;
                     // A rate of 0 prints the category name alone, with no percent or rounding
                     // text.
-                    if (txdtemp.rate != 0)
+                    if (taxingDistrictData.rate != 0)
                     {
-                        tmp = tmp + txdtemp.rate.ToString() + "%";
-                        switch (txdtemp.roundingOff)
+                        tmp = tmp + taxingDistrictData.rate.ToString() + "%";
+                        switch (taxingDistrictData.roundingOff)
                         {//0:切捨て 1:切上げ 2:四捨五入
                             case 0:
                                 tmp += " 切捨て";
@@ -455,7 +455,7 @@ namespace ElnoZo
                     e.Graphics.DrawString(tmp, fontSet.tax, blackBrush, drawArea, strformat);
                 }
 
-                if (temp.useFreeItem)
+                if (companyData.useFreeItem)
                 {
                     tmp = PrintData.data[PrintData.printPos].freeMemo;
                     tmpy = fontSet.freeMemo.GetHeight(e.Graphics);
@@ -465,12 +465,12 @@ namespace ElnoZo
                     e.Graphics.DrawString(tmp, fontSet.freeMemo, blackBrush, drawArea, strformat);
                 }
 
-                dataset.tab.getById(out companyName, out password, out Tabtemp, PrintData.data[PrintData.printPos].idTab);
+                dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idTab);
 
                 decimal itemDebtor;
                 // Kind 4 books keep their stored sides. For all other kinds, stored creditor goes
                 // to the printed debit column and stored debtor to the credit column.
-                if (Tabtemp.kind == 4)
+                if (tabData.kind == 4)
                 {
                     itemDebtor = PrintData.data[PrintData.printPos].debtor;
                 }
@@ -492,7 +492,7 @@ namespace ElnoZo
                 }
 
                 decimal itemCreditor;
-                if (Tabtemp.kind == 4)
+                if (tabData.kind == 4)
                 {
                     itemCreditor = PrintData.data[PrintData.printPos].creditor;
                 }

@@ -68,14 +68,14 @@ namespace ElnoZo {
 
             CompanyData companyData;
             TabData tabData;
-            string key;
+            string logMsg;
             int toPage, fromPage;
             decimal m;
             int i;
-            string initkey;
+            string errMsg;
 
             //印刷ページ数取得
-            dataset.companyData.get(out initkey, out key, out companyData);
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
             // The first page holds 28 entries, not 27. On page 1 the loop starts at row -1, which
             // is the slot later pages use for the carry-over line. More than one page is needed
             // only above 28 entries.
@@ -182,7 +182,7 @@ namespace ElnoZo {
                 // Entries with a companion tab get that tab's name appended in 《》.
                 if (PrintData.data[PrintData.printPos].companionTab)
                 {
-                    dataset.tab.getById(out initkey, out key, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
                     s += "《" + tabData.name + "》";
                 }
 
@@ -192,7 +192,7 @@ namespace ElnoZo {
                 e.Graphics.DrawString(s, f.memo, brush, rectf, format);
 {       //印刷に合わせて、借方、貸方の値を足しながら
 
-                    dataset.tab.getById(out initkey, out key, out tabData, PrintData.data[PrintData.printPos].idTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idTab);
 
                     if (cmBox_DrCrSelect.SelectedIndex == 0)
                     {
@@ -381,11 +381,11 @@ namespace ElnoZo {
             int i, i2;
             int page, countPage, pageC, pageD;
             int lineC, lineD, lastPage;
-            string initkey, key;
+            string errMsg, logMsg;
             int m, t, t2;
             decimal monthtotal = 0;
 
-            dataset.companyData.get(out initkey, out key, out companyData);
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // 印刷ページ数取得
             countPage = 0;

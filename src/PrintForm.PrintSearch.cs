@@ -120,7 +120,7 @@ namespace ElnoZo
 			int maxPage;
 			string tmpStr;
 			float titleHeight;
-			string retCode, retMsg;
+			string errMsg, logMsg;
 
 			CompanyData companyData;
 			TabData tabData;
@@ -143,7 +143,7 @@ namespace ElnoZo
 			// adjust分を代入
 			e.Graphics.TranslateTransform(Int32.Parse(label_AdjustX.Text), Int32.Parse(label_AdjustY.Text)); 
 			
-			dataset.companyData.get(out retCode, out retMsg, out companyData);
+			dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
 			// 総ページ数の取得
 			maxPage = PrintForm.PrintData.data.Count / lineNumWithoutTitle;
@@ -385,7 +385,7 @@ namespace ElnoZo
 				}
 
 				// 帳簿種類
-				dataset.tab.getById(out retCode, out retMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
+				dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
 				switch (tabData.kind)
 				{
 					case (int)CompLib.IniFile.TABKIND.CASH:
@@ -423,7 +423,7 @@ namespace ElnoZo
 				e.Graphics.DrawString(tmpStr, fontset.accountTitleTabName, brush, rec, sf);
 
 				// 科目名称
-				dataset.accountTitle.getById(out retCode, out retMsg, out accountTitleData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
+				dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitleData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
 
 				tmpStr = accountTitleData.name;
 				titleHeight = fontset.accountTitle.GetHeight(e.Graphics);
@@ -437,7 +437,7 @@ namespace ElnoZo
 				// memo in 《》. tabData is overwritten by this lookup.
 				if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].companionTab == true)
 				{
-					dataset.tab.getById(out retCode, out retMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
+					dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
 					tmpStr += "《" + tabData.name + "》";
 				}
 				titleHeight = fontset.memo.GetHeight(e.Graphics);
@@ -448,7 +448,7 @@ namespace ElnoZo
 				// 課税区分
 				if (! optiondataset.printTaxingDistrict)
 				{
-					dataset.taxingDistrict.getById(out retCode, out retMsg, out taxingDistrictData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTaxingDistrict);
+					dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxingDistrictData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTaxingDistrict);
 					tmpStr = taxingDistrictData.name;
 					// The rate and rounding method are added only for non-zero rates. A rate of 0
 					// prints just the tax category name.
@@ -480,7 +480,7 @@ namespace ElnoZo
 
                 // tabData is fetched again here because the companion-ledger lookup above may have
                 // replaced it. The debit/credit swap must test the entry's own ledger kind.
-                dataset.tab.getById(out retCode, out retMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
+                dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
 				// 借方
 				// 買掛帳は借方・貸方を入れ替えて表示する
 				decimal money = tabData.kind == (int)IniFile.TABKIND.PAYABLE ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor;

@@ -118,9 +118,9 @@ namespace ElnoZo
 				Int32.Parse(label_AdjustY.Text));
 
 
-			string title, memo;
+			string errMsg, logMsg;
 			CompanyData companyData;
-			dataset.companyData.get(out title, out memo, out companyData);
+			dataset.companyData.get(out errMsg, out logMsg, out companyData);
 			#region 用紙サイズ（見出し 丁）
 			string tabTitleStr;
 			string debtorTitleStr;
@@ -419,7 +419,7 @@ namespace ElnoZo
 				}
 				// 相手科目印字
 				AccountTitleData accountTitleData = null;
-				dataset.accountTitle.getById(out title, out memo, out accountTitleData, PrintData.data[PrintData.printPos].idAccountTitle );
+				dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitleData, PrintData.data[PrintData.printPos].idAccountTitle );
 				str = accountTitleData.name;
 
 			
@@ -433,7 +433,7 @@ namespace ElnoZo
 				str = PrintData.data[PrintData.printPos].memo;
 				if( PrintData.data[PrintData.printPos].companionTab == true ) {
 					TabData tabData;
-					dataset.tab.getById(out title, out memo, out tabData, 
+					dataset.tab.getById(out errMsg, out logMsg, out tabData, 
 							PrintData.data[PrintData.printPos].idCompanionTab );
 					// The companion ledger's name is appended to the memo inside 《》.
 					str = str + "《" + tabData.name + "》" ;
@@ -447,7 +447,7 @@ namespace ElnoZo
 				if( optiondataset.printTaxingDistrict==false ){
 					// 課税区分
 					TaxingDistrictData taxingDistrictData = null;
-					dataset.taxingDistrict.getById(out title, out memo, out taxingDistrictData,
+					dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxingDistrictData,
 							PrintData.data[PrintData.printPos].idTaxingDistrict );
 					str = taxingDistrictData.name;
 					// A zero rate prints only the category name, without a rate or rounding

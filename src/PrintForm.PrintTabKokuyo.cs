@@ -69,8 +69,8 @@ namespace ElnoZo
 			CompanyData settingCompanyData;
 			TabData tabData;
 			AccountTitleData titleData;
-			string filepath_basedir, filepath_tabdata;
-			dataset.companyData.get(out filepath_basedir, out filepath_tabdata, out settingCompanyData);
+			string errMsg, logMsg;
+			dataset.companyData.get(out errMsg, out logMsg, out settingCompanyData);
 
 			// This is the total page count, using ceiling division. With 60 entries it is 60/27 =
 			// 2, plus 1 for the remainder of 6, giving 3. With 54 entries it is exactly 2. An
@@ -170,7 +170,7 @@ namespace ElnoZo
 				}
 
 				//Account title
-				dataset.accountTitle.getById(out filepath_basedir, out filepath_tabdata, out titleData, PrintData.data[PrintData.printPos].idAccountTitle);
+				dataset.accountTitle.getById(out errMsg, out logMsg, out titleData, PrintData.data[PrintData.printPos].idAccountTitle);
 				str = titleData.name;
 				drawStrWide = fontset.accountTitle.Size;
 				rct = new RectangleF(TAB_CASH_ACCOUNT_TITLE_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
@@ -182,7 +182,7 @@ namespace ElnoZo
 				str = PrintData.data[PrintData.printPos].memo;
 				//If linked, append the name of the companion tab
 				if (PrintData.data[PrintData.printPos].companionTab) {
-					dataset.tab.getById(out filepath_basedir, out filepath_tabdata, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
+					dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
 					str += "《" + tabData.name + "》";
 				}
 				drawStrWide = fontset.memo.GetHeight(e.Graphics);
@@ -345,8 +345,8 @@ namespace ElnoZo
 			//会社名
 			CompanyData settingCompanyData;
 			TabData tabData;
-			string filepath_basedir, filepath_tabdata;
-			dataset.companyData.get(out filepath_basedir, out filepath_tabdata, out settingCompanyData);
+			string errMsg, logMsg;
+			dataset.companyData.get(out errMsg, out logMsg, out settingCompanyData);
 
 			int printEnd = PrintData.data.Count / TAB_BANK_MAX_COL + ((PrintData.data.Count % TAB_BANK_MAX_COL == 0) ? 0 : 1);
 			int printCount = PrintData.printPos / TAB_BANK_MAX_COL + 1;
@@ -417,7 +417,7 @@ namespace ElnoZo
 				str = PrintData.data[PrintData.printPos].memo;
 				//If linked, append the name of the companion tab
 				if (PrintData.data[PrintData.printPos].companionTab) {
-					dataset.tab.getById(out filepath_basedir, out filepath_tabdata, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
+					dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
 					str += "《" + tabData.name + "》";
 				}
 				drawStrWide = fontset.memo.GetHeight(e.Graphics);
