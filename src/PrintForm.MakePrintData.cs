@@ -64,16 +64,16 @@ namespace ElnoZo
                 switch (this.cmBox_Paper.SelectedIndex)
                 {
                     case 0: // A4
-                        lineNum = 22;
+                        lineNum = LINE_NUM_TAB_A4;
                         break;
                     case 1: // B5
-                        lineNum = 18;
+                        lineNum = LINE_NUM_TAB_B5;
                         break;
                     case 2: // コクヨB5_101（横）
-                        lineNum = 27;
+                        lineNum = LINE_NUM_TAB_CASH;
                         break;
                     case 3: // コクヨB5_108（横）
-                        lineNum = 27;
+                        lineNum = LINE_NUM_TAB_BANK;
                         break;
                 }
                 // Ceiling division: 45 rows at 22 per page gives 2 + 1 = 3 pages.
@@ -155,15 +155,15 @@ namespace ElnoZo
                 switch (this.cmBox_Paper.SelectedIndex)
                 {
                     case 0: // A4
-                        lineNum = 22;
+                        lineNum = LINE_NUM_ACCOUNTTITLE_A4;
                         PrintData.printPageNum = PrintData.data.Count / lineNum + (PrintData.data.Count % lineNum == 0 ? 0 : 1);
                         break;
                     case 1: // B5
-                        lineNum = 18;
+                        lineNum = LINE_NUM_ACCOUNTTITLE_B5;
                         PrintData.printPageNum = PrintData.data.Count / lineNum + (PrintData.data.Count % lineNum == 0 ? 0 : 1);
                         break;
                     case 2: // コクヨB5_113（横）
-                        lineNum = 27;
+                        lineNum = LINE_NUM_ACCOUNTTITLE_COST;
                         if (PrintData.data.Count > lineNum + 1)
                         {
                             // On this form the first page holds lineNum + 1 (28) rows and later
@@ -509,7 +509,7 @@ namespace ElnoZo
                 }
 
                 // それぞれのページ数の取得
-                int denomination = 4;   // 一枚辺のページ数
+                int denomination = LINE_NUM_DEBT_CREDIT_A4;   // 一枚辺のページ数
                 // Four tab rows per page: 9 rows give 3 pages.
                 PrintData.printPageNum = (PrintData.dataDebtCredit.Count / denomination) + ((PrintData.dataDebtCredit.Count % denomination == 0) ? 0 : 1);
             }

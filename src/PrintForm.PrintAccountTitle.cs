@@ -18,8 +18,8 @@ namespace ElnoZo
         private bool printAccountTitle_A4_B5(System.Drawing.Printing.PrintPageEventArgs e, int paperKind)
         {
             //現在のページに記入できる行数
-            const int lineCntA4 = 22;
-            const int lineCntB5 = 18;
+            const int lineCntA4 = LINE_NUM_ACCOUNTTITLE_A4;
+            const int lineCntB5 = LINE_NUM_ACCOUNTTITLE_B5;
             // Rows per page must fit inside HeightTable. On A4, HeaderBottom 44 + carry row 6 + 22
             // rows × 10 = 270, and the table ends at 34 + 242 = 276. The extra slot after the last
             // data row holds the carry-forward or total line.

@@ -16,7 +16,7 @@ namespace ElnoZo {
         #region 00. 関数：帳票印刷 ************************************************************************************
         private bool printAccountTitle_Cost(PrintPageEventArgs e) {
 
-			int LINE_NUM_PAGE1 = 27;
+			int LINE_NUM_PAGE1 = LINE_NUM_ACCOUNTTITLE_COST;
 			float printLengthH = 187f;	//奥行
             float LINE_HEIGHT = 7f;
             float titlePosY = 18f;

@@ -13,7 +13,7 @@ namespace ElnoZo
 	{
 		// アイテム印刷（A4）
 		private bool printDebtCredit_A4(System.Drawing.Printing.PrintPageEventArgs e) {
-			int LINE_NUM = 4; // 行表示数
+			int LINE_NUM = LINE_NUM_DEBT_CREDIT_A4; // 行表示数
 			float ITEM_HEIGHT = 7.3f; // アイテム高さ
 			float TOP = 15f; // 上余白
 			float BORDER = 23f; // 表上座標

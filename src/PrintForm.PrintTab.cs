@@ -44,7 +44,7 @@ namespace ElnoZo
 
 			if(paperKind == 0) {
 				// A4
-				ln_of_page = 22;
+				ln_of_page = LINE_NUM_TAB_A4;
 				paper_width = 210;
 
 				paper_height = 242;
@@ -61,7 +61,7 @@ namespace ElnoZo
 				float_01step = 6;
 			} else {
 				// B5
-				ln_of_page = 18;
+				ln_of_page = LINE_NUM_TAB_B5;
 				paper_width = 182;
 
 				paper_height = 202;

@@ -13,7 +13,7 @@ namespace ElnoZo
 		{
 			// The layout constants are millimetres measured on the preprinted form. The row count
 			// and the 7 mm row height together decide where each row and the closing row fall.
-			const int TAB_CASH_MAX_COL = 27;			//１ページあたりの出力行数
+			const int TAB_CASH_MAX_COL = LINE_NUM_TAB_CASH;			//１ページあたりの出力行数
 			const float TAB_CASH_WIDE = 187.0f;			//ページ横幅
 			const float TAB_CASH_HIGH = 7.0f;			//行高さ
 			const float TAB_CASH_TITLE_TOP = 18.0f;		//タイトル高さ
@@ -295,7 +295,7 @@ namespace ElnoZo
 		/// <returns></returns>
 		private bool printTab_Bank(PrintPageEventArgs e)
 		{
-			const int TAB_BANK_MAX_COL = 27;			//出力行
+			const int TAB_BANK_MAX_COL = LINE_NUM_TAB_BANK;			//出力行
 			const float TAB_BANK_WIDE = 187.0f;			//ページ横幅
 			const float TAB_BANK_HIGH = 7.0f;			//行高さ
 			const float TAB_BANK_TITLE_TOP = 18.0f;		//タイトル高さ

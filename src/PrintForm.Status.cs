@@ -595,10 +595,10 @@ namespace ElnoZo
                     // 総ページ数の計算
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
-                        case (int)PRINT_PAPER.A4_PLAIN:         { maxLine = 22; break; } // A4
-                        case (int)PRINT_PAPER.B5_PLAIN:         { maxLine = 18; break; } // B5
-                        case (int)PRINT_PAPER.A4_CORRECT_PAY:   { maxLine = 27; break; } // A4ヨコ穴あり
-                        case (int)PRINT_PAPER.A4_CORRECT_ACCOUNT:   { maxLine = 27; break; } // A4ヨコ穴あり
+                        case (int)PRINT_PAPER.A4_PLAIN:         { maxLine = LINE_NUM_TAB_A4; break; } // A4
+                        case (int)PRINT_PAPER.B5_PLAIN:         { maxLine = LINE_NUM_TAB_B5; break; } // B5
+                        case (int)PRINT_PAPER.A4_CORRECT_PAY:   { maxLine = LINE_NUM_TAB_CASH; break; } // A4ヨコ穴あり
+                        case (int)PRINT_PAPER.A4_CORRECT_ACCOUNT:   { maxLine = LINE_NUM_TAB_BANK; break; } // A4ヨコ穴あり
                     }
 
                     // Ceiling of rows divided by maxLine. With 22 lines on A4, 45 rows give 2 + 1
@@ -630,7 +630,7 @@ namespace ElnoZo
                         // value.
                         case (int)PRINT_PAPER.A4_PLAIN:         
                             { 
-                                maxLine = 22; 
+                                maxLine = LINE_NUM_ACCOUNTTITLE_A4; 
                                 int num3 = PrintData.data.Count / maxLine;
                                 int num4;
                                 if (PrintData.data.Count % maxLine == 0) num4 = 0;
@@ -640,7 +640,7 @@ namespace ElnoZo
                             } // A4
                         case (int)PRINT_PAPER.B5_PLAIN:         
                             { 
-                                maxLine = 18; 
+                                maxLine = LINE_NUM_ACCOUNTTITLE_B5; 
                                 int num3 = PrintData.data.Count / maxLine;
                                 int num4;
                                 if (PrintData.data.Count % maxLine == 0) num4 = 0;
@@ -650,7 +650,7 @@ namespace ElnoZo
                             } // B5
                         case (int)PRINT_PAPER.A4_CORRECT_PAY:   
                             {
-                                maxLine = 27;
+                                maxLine = LINE_NUM_ACCOUNTTITLE_COST;
                                 // On this paper the first page holds maxLine + 1 = 28 rows and
                                 // later pages hold 27. So 28 rows give 1 page, 29 give 1 + 0 + 1 =
                                 // 2, 55 give 2 and 56 give 3. Even 0 rows count as 1 page here.
