@@ -20,7 +20,7 @@ namespace ElnoZo
 
             #region 出納帳・集計表の為のデータ作成
             // Tabの現金出納帳の為のデータ作成
-            if(printState == 0)
+            if(printState == (int)PRINT_STATE.TAB)
             {
                 // The combo's first entry is offset by -1, so SelectedIndex 1 means an adjustMonth
                 // of 0.
@@ -127,7 +127,7 @@ namespace ElnoZo
                 }
             }
             // AccountTitle科目出納帳の為のデータ作成
-            else if(printState == 1)
+            else if(printState == (int)PRINT_STATE.ACCOUNT_TITLE)
             {
                 int startDate = this.getSelectDate(this.cmBox_StartMonth.SelectedIndex - 1, 1);
                 int endDate = this.getSelectDate(this.cmBox_EndMonth.SelectedIndex - 1, 31);
@@ -223,7 +223,7 @@ namespace ElnoZo
                 }
             }
             // 科目集計表の為のデータ作成
-            else if (printState == 2)
+            else if (printState == (int)PRINT_STATE.YEAR_ACCOUNT)
             {
                 string errorMessage, errorCaption;
                 List<TransactionData> yearData = new List<TransactionData>();
@@ -373,7 +373,7 @@ namespace ElnoZo
                 int creditorPageCount = (creditorNum / lineNum) + ((creditorNum % lineNum == 0) ? 0 : 1);
                 PrintData.printPageNum = debtorPageCount + creditorPageCount;
             }
-            else if (printState == 3)
+            else if (printState == (int)PRINT_STATE.PAY)
             {
                 string errorMessage, errorCaption;
 
@@ -516,7 +516,7 @@ namespace ElnoZo
             #endregion
 
             #region 検索結果表示の為のデータ作成
-            if(this.printState == 4)
+            if(this.printState == (int)PRINT_STATE.SEARCH)
             {
                 PrintData.data = this.searchData;
 
@@ -635,14 +635,14 @@ namespace ElnoZo
             // page or printing does not stop.
             switch (printState)
             {
-                case 0:
+                case (int)PRINT_STATE.TAB:
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
                         case 0: // A4
-                            e.HasMorePages = this.printTab_A4_B5(e, 0);
+                            e.HasMorePages = this.printTab_A4_B5(e, (int)PAPER_KIND.A4);
                             break;
                         case 1: // B5
-                            e.HasMorePages = this.printTab_A4_B5(e, 1);
+                            e.HasMorePages = this.printTab_A4_B5(e, (int)PAPER_KIND.B5);
                             break;
                         case 2: // コクヨB5_101(横)
                             e.HasMorePages = this.printTab_Cash(e);
@@ -652,34 +652,34 @@ namespace ElnoZo
                             break;
                     }
                     break;
-                case 1:
+                case (int)PRINT_STATE.ACCOUNT_TITLE:
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
                         case 0: // A4
-                            e.HasMorePages = this.printAccountTitle_A4_B5(e, 0);
+                            e.HasMorePages = this.printAccountTitle_A4_B5(e, (int)PAPER_KIND.A4);
                             break;
                         case 1: // B5
-                            e.HasMorePages = this.printAccountTitle_A4_B5(e, 1);
+                            e.HasMorePages = this.printAccountTitle_A4_B5(e, (int)PAPER_KIND.B5);
                             break;
                         case 2: // コクヨB5_113(横)
                             e.HasMorePages = this.printAccountTitle_Cost(e);
                             break;
                     }
                     break;
-                case 2:
+                case (int)PRINT_STATE.YEAR_ACCOUNT:
                     e.HasMorePages = this.printYearAccountTitle_A4(e);
                     break;
-                case 3:
+                case (int)PRINT_STATE.PAY:
                     e.HasMorePages = this.printDebtCredit_A4(e);
                     break;
-                case 4:
+                case (int)PRINT_STATE.SEARCH:
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
                         case 0: // A4
-                            e.HasMorePages = this.printSearch_A4_B5(e, 0);
+                            e.HasMorePages = this.printSearch_A4_B5(e, (int)PAPER_KIND.A4);
                             break;
                         case 1: // B5
-                            e.HasMorePages = this.printSearch_A4_B5(e, 1);
+                            e.HasMorePages = this.printSearch_A4_B5(e, (int)PAPER_KIND.B5);
                             break;
                     }
                     break;
@@ -691,7 +691,7 @@ namespace ElnoZo
             this.printDocument.DefaultPageSettings.Landscape = false;
             switch (this.getPrintPaperKind())
             {
-                case 0: // A4
+                case (int)PAPER_KIND.A4:
                     // If the printer lists no A4 size, the current paper size is kept.
                     // Mono gives the CUPS printer's sizes Kind Custom (RawKind 0), so there they are also found by name.
                     foreach (PaperSize windowsPaperSize in this.printDocument.PrinterSettings.PaperSizes)
@@ -703,13 +703,13 @@ namespace ElnoZo
                         // Landscape is set for the yearly summary and the payables/receivables
                         // schedule whenever the printer lists at least one paper size, whether or
                         // not an A4 entry was found.
-                        if (printState == 2 || printState == 3)
+                        if (printState == (int)PRINT_STATE.YEAR_ACCOUNT || printState == (int)PRINT_STATE.PAY)
                         {
                             this.printDocument.DefaultPageSettings.Landscape = true;
                         }
                     }
                     break;
-                case 1: // B5
+                case (int)PAPER_KIND.B5:
                     foreach (PaperSize windowsPaperSize in this.printDocument.PrinterSettings.PaperSizes)
                     {
                         if (windowsPaperSize.Kind == PaperKind.B5 || windowsPaperSize.PaperName == "B5 (JIS)")
@@ -718,17 +718,17 @@ namespace ElnoZo
                         }
                     }
                     break;
-                case 2: // コクヨB5_101横
+                case (int)PAPER_KIND.B5_KOKUYO_101: // コクヨB5_101横
                     // Custom size in hundredths of an inch. RawKind 256 marks it as a custom paper
                     // kind rather than a standard one.
                     this.printDocument.DefaultPageSettings.PaperSize = new PaperSize("KokuyoB5_101", 736, 1011);
                     this.printDocument.DefaultPageSettings.PaperSize.RawKind = 256;
                     break;
-                case 3: // コクヨB5_108横
+                case (int)PAPER_KIND.B5_KOKUYO_108: // コクヨB5_108横
                     this.printDocument.DefaultPageSettings.PaperSize = new PaperSize("KokuyoB5_108", 736, 1011);
                     this.printDocument.DefaultPageSettings.PaperSize.RawKind = 256;
                     break;
-                case 4: // コクヨB5_113横
+                case (int)PAPER_KIND.B5_KOKUYO_113: // コクヨB5_113横
                     this.printDocument.DefaultPageSettings.PaperSize = new PaperSize("KokuyoB5_113", 736, 1011);
                     this.printDocument.DefaultPageSettings.PaperSize.RawKind = 256;
                     break;
@@ -742,54 +742,54 @@ namespace ElnoZo
         /// </summary>
         private int getPrintPaperKind()
         {
-            int returnKind = 0;
+            int returnKind = (int)PAPER_KIND.A4;
             switch (this.printState)
             {
-                case 0:
+                case (int)PRINT_STATE.TAB:
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
                         case 0: // A4
-                            returnKind = 0;
+                            returnKind = (int)PAPER_KIND.A4;
                             break;
                         case 1: // B5
-                            returnKind = 1;
+                            returnKind = (int)PAPER_KIND.B5;
                             break;
                         case 2: // コクヨB5_101(横)
-                            returnKind = 2;
+                            returnKind = (int)PAPER_KIND.B5_KOKUYO_101;
                             break;
                         case 3: // コクヨB5_108(横)
-                            returnKind = 3;
+                            returnKind = (int)PAPER_KIND.B5_KOKUYO_108;
                             break;
                     }
                     break;
-                case 1:
+                case (int)PRINT_STATE.ACCOUNT_TITLE:
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
                         case 0: // A4
-                            returnKind = 0;
+                            returnKind = (int)PAPER_KIND.A4;
                             break;
                         case 1: // B5
-                            returnKind = 1;
+                            returnKind = (int)PAPER_KIND.B5;
                             break;
                         case 2: // コクヨB5_113(横)
-                            returnKind = 4;
+                            returnKind = (int)PAPER_KIND.B5_KOKUYO_113;
                             break;
                     }
                     break;
-                case 2:
-                    returnKind = 0; // A4
+                case (int)PRINT_STATE.YEAR_ACCOUNT:
+                    returnKind = (int)PAPER_KIND.A4;
                     break;
-                case 3:
-                    returnKind = 0; // A4
+                case (int)PRINT_STATE.PAY:
+                    returnKind = (int)PAPER_KIND.A4;
                     break;
-                case 4:
+                case (int)PRINT_STATE.SEARCH:
                     switch (this.cmBox_Paper.SelectedIndex)
                     {
                         case 0: // A4
-                            returnKind = 0;
+                            returnKind = (int)PAPER_KIND.A4;
                             break;
                         case 1: // B5
-                            returnKind = 1;
+                            returnKind = (int)PAPER_KIND.B5;
                             break;
                     }
                     break;

@@ -23,19 +23,19 @@ namespace ElnoZo
             // Rows per page must fit inside HeightTable. On A4, HeaderBottom 44 + carry row 6 + 22
             // rows × 10 = 270, and the table ends at 34 + 242 = 276. The extra slot after the last
             // data row holds the carry-forward or total line.
-            int lineCnt = paperKind == 0 ? lineCntA4 : lineCntB5;
+            int lineCnt = paperKind == (int)PAPER_KIND.A4 ? lineCntA4 : lineCntB5;
             int lineCntW1;
 
             const float WidthPaper = 210;
             const float WidthPaper_B5 = 182;
-            float WidthPaper_temp = paperKind == 0 ? WidthPaper : WidthPaper_B5;
+            float WidthPaper_temp = paperKind == (int)PAPER_KIND.A4 ? WidthPaper : WidthPaper_B5;
 
             const float ExtraRow = 10;
             const float MarginTop = 23;
             const float TableTop = 34;
             const float MarginSide = 18;
-            float HeightTable = paperKind == 0 ? 242 : 202;
-            float WidthTable = paperKind == 0 ? 179 : 151;
+            float HeightTable = paperKind == (int)PAPER_KIND.A4 ? 242 : 202;
+            float WidthTable = paperKind == (int)PAPER_KIND.A4 ? 179 : 151;
             const float HeightHeader = 10;
             const float HeightCarry = 6;
             float HeaderBottom = TableTop + HeightHeader;
@@ -47,7 +47,7 @@ namespace ElnoZo
             const float WidthCol_Tab = 25;
             // The columns add up to the table width: 10 + 25 + 104 + 20 + 20 = 179 on A4, and 10 +
             // 25 + 76 + 20 + 20 = 151 on B5. Change WidthTable together with this value.
-            float WidthCol_Memo = paperKind == 0 ? 104 : 76;
+            float WidthCol_Memo = paperKind == (int)PAPER_KIND.A4 ? 104 : 76;
             const float WidthCol_Debtor = 20;
             const float WidthCol_Creditor = 20;
             float LeftTab = MarginSide + WidthCol_Date;

@@ -42,7 +42,7 @@ namespace ElnoZo
 			#endregion
 
 
-			if(paperKind == 0) {
+			if(paperKind == (int)PAPER_KIND.A4) {
 				// A4
 				ln_of_page = LINE_NUM_TAB_A4;
 				paper_width = 210;

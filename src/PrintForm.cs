@@ -232,7 +232,7 @@ namespace ElnoZo
             SearchPrintStatus();
             // printState is set after SearchPrintStatus. Any radio CheckedChanged raised during
             // that call cannot leave a ledger mode behind.
-            printState = 4;
+            printState = (int)PRINT_STATE.SEARCH;
         }
 
         // 保存した印刷オプションをチェックボックスに読み込む（btn_Close_Click で保存する6項目）
@@ -271,22 +271,22 @@ namespace ElnoZo
 
         private void radioButtonTabPrint_CheckedChanged(object sender, EventArgs e)
         {
-            printState = 0;
+            printState = (int)PRINT_STATE.TAB;
             CHANGE_STATUS();
         }
         private void radioButtonAccountTitle_CheckedChanged(object sender, EventArgs e)
         {
-            printState = 1;
+            printState = (int)PRINT_STATE.ACCOUNT_TITLE;
             CHANGE_STATUS();
         }
         private void radioButtonYearAccountTitle_CheckedChanged(object sender, EventArgs e)
         {
-            printState = 2;
+            printState = (int)PRINT_STATE.YEAR_ACCOUNT;
             CHANGE_STATUS();
         }
         private void radioButtonPay_CheckedChanged(object sender, EventArgs e)
         {
-            printState = 3;
+            printState = (int)PRINT_STATE.PAY;
             CHANGE_STATUS();
         }
 
