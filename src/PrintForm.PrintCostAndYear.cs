@@ -17,12 +17,12 @@ namespace ElnoZo {
         private bool printAccountTitle_Cost(PrintPageEventArgs e) {
 
 			int LINE_NUM_PAGE1 = LINE_NUM_ACCOUNTTITLE_COST;
-			float printLengthH = 187f;	//奥行
+			float printWidth = 187f;	//横幅
             float LINE_HEIGHT = 7f;
             float titlePosY = 18f;
-            const float TITLE_FOOTER_OFFSET_X = 10f;
-			const float DATE_MONTH_POS_X = 37f;
-			const float DATE_DAY_POS_X = 44f;
+            const float HOLE_OFFSET_X = 10f;
+			const float CARRY_POS_Y = 37f;
+			const float TABLE_POS_Y = 44f;
 			const float DATE_MONTH_WIDTH = 9f;
 			const float DATE_DAY_WIDTH = 5f;
 			const float CARRY_OFFSET_X = 20f;
@@ -46,7 +46,7 @@ namespace ElnoZo {
 			// NoWrap keeps each text on one line inside its rectangle instead of wrapping onto the
 			// next 7 mm row.
 			StringFormat format = new StringFormat( StringFormatFlags.NoWrap );
-			float width;
+			float height;
 			
 			// 単位をミリメートルに指定しました（既定値はインチ）。
 			e.Graphics.PageUnit = GraphicsUnit.Millimeter;
@@ -64,7 +64,7 @@ namespace ElnoZo {
 			// The label offsets are whole millimetres because PageUnit is Millimeter, and
 			// int.Parse throws if a label holds non-numeric text. The left-hole option shifts
 			// everything a further 10 mm right.
-			e.Graphics.TranslateTransform( int.Parse( label_AdjustX.Text ) + ( radioBtn_LeftHole.Checked? TITLE_FOOTER_OFFSET_X: 0 ), int.Parse( label_AdjustY.Text ) );
+			e.Graphics.TranslateTransform( int.Parse( label_AdjustX.Text ) + ( radioBtn_LeftHole.Checked? HOLE_OFFSET_X: 0 ), int.Parse( label_AdjustY.Text ) );
 
             CompanyData companyData;
             TabData tabData;
@@ -114,8 +114,8 @@ namespace ElnoZo {
 			// Gregorian year.
 			int Refyear = japanese.GetYear(getDate);
 			s = Refyear.ToString();
-            width = f.date.GetHeight( e.Graphics );
-            rectf = new RectangleF( 3f, 26.2f, 6f, width );
+            height = f.date.GetHeight( e.Graphics );
+            rectf = new RectangleF( 3f, 26.2f, 6f, height );
             format.Alignment = StringAlignment.Far;
             e.Graphics.DrawString( s, f.date, brush, rectf, format );
 
@@ -123,8 +123,8 @@ namespace ElnoZo {
             if (!chkBox_NoTitle.Checked)
             {
                 s = accountTitleList[cmBox_AccountTitle.SelectedIndex].name;
-                width = f.title.GetHeight(e.Graphics);
-                rectf = new RectangleF(0, titlePosY - width, printLengthH, width);
+                height = f.title.GetHeight(e.Graphics);
+                rectf = new RectangleF(0, titlePosY - height, printWidth, height);
                 format.Alignment = StringAlignment.Center;
                 e.Graphics.DrawString(s, f.title, brush, rectf, format);
             }
@@ -132,11 +132,11 @@ namespace ElnoZo {
             if (fromPage >= 2)
             {
                 s = "<<前ページからの繰越>>";
-                width = f.col_Small.GetHeight(e.Graphics);
+                height = f.col_Small.GetHeight(e.Graphics);
                 // y 37 is one LINE_HEIGHT above the first entry row at 44, the same row page 1
                 // fills with entry i = -1. The label starts at CARRY_POS_X = 9 + 5 + 20 = 34,
                 // which is 20 mm right of the memo column.
-                rectf = new RectangleF(CARRY_POS_X, DATE_MONTH_POS_X + adjustBottom, MEMO_WIDTH, width);
+                rectf = new RectangleF(CARRY_POS_X, CARRY_POS_Y + adjustBottom, MEMO_WIDTH, height);
                 format.Alignment = StringAlignment.Center;
                 e.Graphics.DrawString(s, f.col_Small, brush, rectf, format);
 
@@ -151,8 +151,8 @@ namespace ElnoZo {
                     m = PrintData.totalCreditor;
                 }
 
-                drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX1, DATE_MONTH_POS_X + adjustBottom, doubleLineWidth, 8);
-                drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX2, DATE_MONTH_POS_X + adjustBottom, reserveWidth, 9);
+                drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX1, CARRY_POS_Y + adjustBottom, doubleLineWidth, 8);
+                drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX2, CARRY_POS_Y + adjustBottom, reserveWidth, 9);
             }
 
             // printPos lives in PrintData and persists across PrintPage calls, so each page
@@ -165,14 +165,14 @@ namespace ElnoZo {
                     || (fromPage != 1 && i == 0)
                     || PrintData.data[PrintData.printPos].date != PrintData.data[PrintData.printPos - 1].date) {
 					s = PrintData.data[PrintData.printPos].date.ToString().Substring( 4, 2 );
-					width = f.date.GetHeight(e.Graphics);
-					rectf = new RectangleF(0, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, DATE_MONTH_WIDTH, width);
+					height = f.date.GetHeight(e.Graphics);
+					rectf = new RectangleF(0, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, DATE_MONTH_WIDTH, height);
 					format.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(s, f.date, brush, rectf, format);
 
 					s = PrintData.data[PrintData.printPos].date.ToString().Substring( 6, 2 );
 
-                    rectf = new RectangleF(DAY_COL_POS_X, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, DATE_DAY_WIDTH, width);
+                    rectf = new RectangleF(DAY_COL_POS_X, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, DATE_DAY_WIDTH, height);
                     format.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(s, f.date, brush, rectf, format);
 				}
@@ -186,8 +186,8 @@ namespace ElnoZo {
                     s += "《" + tabData.name + "》";
                 }
 
-                width = f.memo.GetHeight(e.Graphics);
-                rectf = new RectangleF(MEMO_POS_X, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, MEMO_WIDTH, width);
+                height = f.memo.GetHeight(e.Graphics);
+                rectf = new RectangleF(MEMO_POS_X, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, MEMO_WIDTH, height);
                 format.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(s, f.memo, brush, rectf, format);
 {       //印刷に合わせて、借方、貸方の値を足しながら
@@ -208,7 +208,7 @@ namespace ElnoZo {
                         PrintData.totalCreditor += m;
                     }
                 }
-                drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX1, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, doubleLineWidth, 8);
+                drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX1, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, doubleLineWidth, 8);
 
                 // The running total is printed only on a page's last row, on the last entry, or on
                 // the last entry of a date, giving one balance per day. The data-end test must
@@ -225,7 +225,7 @@ namespace ElnoZo {
                     {
                         m = PrintData.totalCreditor;
                     }
-                    drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX2, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, reserveWidth, 9);
+                    drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX2, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, reserveWidth, 9);
 
                 }
 
@@ -253,8 +253,8 @@ namespace ElnoZo {
 
 			}else
 				s = "<<次ページへ繰越>>";
-            width = f.col_Small.GetHeight(e.Graphics);
-            rectf = new RectangleF(MEMO_POS_X, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, MEMO_WIDTH, width);
+            height = f.col_Small.GetHeight(e.Graphics);
+            rectf = new RectangleF(MEMO_POS_X, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, MEMO_WIDTH, height);
             format.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(s, f.col_Small, brush, rectf, format);
 
@@ -267,13 +267,13 @@ namespace ElnoZo {
                 m = PrintData.totalCreditor;
             }
 
-            drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX1, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, doubleLineWidth, 8);
-            drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX2, DATE_DAY_POS_X + LINE_HEIGHT * i + adjustBottom, reserveWidth, 9);
+            drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX1, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, doubleLineWidth, 8);
+            drawMoneyKokuyoFormat(e, f.money, m.ToString(), TOTALPOSX2, TABLE_POS_Y + LINE_HEIGHT * i + adjustBottom, reserveWidth, 9);
 
 			Font ft = new System.Drawing.Font ("ＭＳ ゴシック", 30, System.Drawing.GraphicsUnit.Millimeter );
-            width = ft.GetHeight(e.Graphics);
+            height = ft.GetHeight(e.Graphics);
 			// The watermark's bottom edge sits at 128 mm, centred across 182 mm.
-			rectf = new RectangleF(0, 128f - width, 182, width );
+			rectf = new RectangleF(0, 128f - height, 182, height );
             format.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString( "体 験 版", ft, new SolidBrush(Color.Gray) , rectf, format );
 			// 描画に使ったブラシ・書式・フォントを解放
@@ -341,13 +341,13 @@ namespace ElnoZo {
             const float LENY = 5 * LINE_NUM;        // 罫線 垂直長
             // Column widths add up to the frame: 34 + 12 × 18 + 23 = 273 = LENX.
             const float width = 34;              // 科目幅
-            const float nam = 18;              // 月幅
-            const float tot = 23;              // 合計幅
+            const float monthWidth = 18;              // 月幅
+            const float totalWidth = 23;              // 合計幅
             const float HEADER_POSY = POSY + 5;  // 列ヘッダ 開始垂直位置
             const float ItemPosY = 0.4f;         // 科目・列ヘッダ微妙な補正
-            const float HORIZENTAL = 0.15f;
+            const float PEN_WIDTH = 0.15f;
 
-            Pen pen = new Pen(Color.Black, HORIZENTAL );
+            Pen pen = new Pen(Color.Black, PEN_WIDTH );
             String str;
 
             Font ft_title = new Font("ＭＳ ゴシック", 5, FontStyle.Bold, GraphicsUnit.Millimeter);
@@ -423,12 +423,12 @@ namespace ElnoZo {
             //月データ印字
             for (i = 1; i <= 12; i++)
             {
-                e.Graphics.DrawLine(pen, POSX + width + nam * i, POSY, POSX + width + nam * i, POSY + LENY);
+                e.Graphics.DrawLine(pen, POSX + width + monthWidth * i, POSY, POSX + width + monthWidth * i, POSY + LENY);
                 // Columns start at the company's month and wrap after December. With month 4, i =
                 // 1 gives 4, i = 9 gives 12 and i = 10 gives 1. month must be in 1..12.
                 str = ((companyData.month + (i - 2)) % 12 + 1) + "月";
                 height = ft_caption.GetHeight(e.Graphics);
-                rectf = new RectangleF(POSX + width + nam * (i - 1), HEADER_POSY - height - ItemPosY, nam, height);
+                rectf = new RectangleF(POSX + width + monthWidth * (i - 1), HEADER_POSY - height - ItemPosY, monthWidth, height);
                 strformat.Alignment = StringAlignment.Center;
                 e.Graphics.DrawString(str, ft_caption, blk, rectf, strformat);
             }
@@ -436,9 +436,9 @@ namespace ElnoZo {
             // 月合計データ印字
             str = "合　計";
             height = ft_caption.GetHeight(e.Graphics);
-            // i is 13 after the loop, so nam * (i - 1) puts the total column right after the
+            // i is 13 after the loop, so monthWidth * (i - 1) puts the total column right after the
             // twelfth month, at x = 11 + 34 + 216 = 261.
-            rectf = new RectangleF(POSX + width + nam * (i - 1), HEADER_POSY - height - ItemPosY, tot, height);
+            rectf = new RectangleF(POSX + width + monthWidth * (i - 1), HEADER_POSY - height - ItemPosY, totalWidth, height);
             strformat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(str, ft_caption, blk, rectf, strformat);
 
@@ -516,7 +516,7 @@ namespace ElnoZo {
                     str = StrConv.toCommaMoney(total.ToString());
 
                     height = ft_f4x3.GetHeight(e.Graphics);
-                    rectf = new RectangleF(POSX + width + nam * m, HEADER_POSY + ItemPosY, nam - ItemPosY, height);
+                    rectf = new RectangleF(POSX + width + monthWidth * m, HEADER_POSY + ItemPosY, monthWidth - ItemPosY, height);
                     strformat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
                 }
@@ -525,7 +525,7 @@ namespace ElnoZo {
                 str = StrConv.toCommaMoney(monthtotal.ToString());
 
                 height = ft_f4x3.GetHeight(e.Graphics);
-                rectf = new RectangleF(POSX + width + nam * m, HEADER_POSY + ItemPosY, tot - ItemPosY, height);
+                rectf = new RectangleF(POSX + width + monthWidth * m, HEADER_POSY + ItemPosY, totalWidth - ItemPosY, height);
                 strformat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
 
@@ -553,7 +553,7 @@ namespace ElnoZo {
                     str = StrConv.toCommaMoney(dt[m].totalMonth[t].ToString());
 
                     height = ft_f4x3.GetHeight(e.Graphics);
-                    rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, nam - ItemPosY, height);
+                    rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, monthWidth - ItemPosY, height);
                     strformat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
                     monthtotal += dt[m].totalMonth[t];
@@ -562,7 +562,7 @@ namespace ElnoZo {
                 str = StrConv.toCommaMoney(monthtotal.ToString());
 
                 height = ft_f4x3.GetHeight(e.Graphics);
-                rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, tot - ItemPosY, height);
+                rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, totalWidth - ItemPosY, height);
                 strformat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
             }
@@ -590,7 +590,7 @@ namespace ElnoZo {
                     str = StrConv.toCommaMoney(total.ToString());
 
                     height = ft_f4x3.GetHeight(e.Graphics);
-                    rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, nam - ItemPosY, height);
+                    rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, monthWidth - ItemPosY, height);
                     strformat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
                 }
@@ -598,7 +598,7 @@ namespace ElnoZo {
                 str = StrConv.toCommaMoney(monthtotal.ToString());
 
                 height = ft_f4x3.GetHeight(e.Graphics);
-                rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, tot - ItemPosY, height);
+                rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, totalWidth - ItemPosY, height);
                 strformat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
 
@@ -625,7 +625,7 @@ namespace ElnoZo {
                     str = "(" + StrConv.toCommaMoney(total.ToString()) + ")";
 
                     height = ft_f4x3.GetHeight(e.Graphics);
-                    rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, nam, height);
+                    rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, monthWidth, height);
                     strformat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
                 }
@@ -633,7 +633,7 @@ namespace ElnoZo {
                 str = "(" + StrConv.toCommaMoney(monthtotal.ToString()) + ")";
 
                 height = ft_f4x3.GetHeight(e.Graphics);
-                rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, tot, height);
+                rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, totalWidth, height);
                 strformat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
             }
@@ -661,7 +661,7 @@ namespace ElnoZo {
                     str = StrConv.toCommaMoney(total.ToString());
 
                     height = ft_f4x3.GetHeight(e.Graphics);
-                    rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, nam - ItemPosY, height);
+                    rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, monthWidth - ItemPosY, height);
                     strformat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
                 }
@@ -669,7 +669,7 @@ namespace ElnoZo {
                 str = StrConv.toCommaMoney(monthtotal.ToString());
 
                 height = ft_f4x3.GetHeight(e.Graphics);
-                rectf = new RectangleF(POSX + width + nam * t, HEADER_POSY + i * 5 + ItemPosY, tot - ItemPosY, height);
+                rectf = new RectangleF(POSX + width + monthWidth * t, HEADER_POSY + i * 5 + ItemPosY, totalWidth - ItemPosY, height);
                 strformat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, ft_f4x3, blk, rectf, strformat);
             }

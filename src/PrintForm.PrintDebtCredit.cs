@@ -17,14 +17,13 @@ namespace ElnoZo
 			float ITEM_HEIGHT = 7.3f; // アイテム高さ
 			float TOP = 15f; // 上余白
 			float BORDER = 23f; // 表上座標
-			float TEMPL = 18f; // 表左座標
+			float TABLE_LEFT = 18f; // 表左座標
 			float MARGIN = 5f; // アイテム間
-			float TITLE_WIDTH = 11f; // タイトル高さ
-			float HEADER_HEIGHT = TITLE_WIDTH + ITEM_HEIGHT * 3; // 見出し高さ
-			// Despite the name, this is a height: the header plus LINE_NUM_SEARCH_A4 - 2 detail
-			// rows. This matches the detail loop, so payDate and totalMonth need at least that
-			// many entries.
-			float ITEM_MIN_WIDTH = HEADER_HEIGHT + ITEM_HEIGHT * (LINE_NUM_SEARCH_A4 - 2); // アイテム全体高さ
+			float TITLE_HEIGHT = 11f; // タイトル高さ
+			float HEADER_HEIGHT = TITLE_HEIGHT + ITEM_HEIGHT * 3; // 見出し高さ
+			// The header plus LINE_NUM_SEARCH_A4 - 2 detail rows. This matches the detail loop, so
+			// payDate and totalMonth need at least that many entries.
+			float ITEM_MIN_HEIGHT = HEADER_HEIGHT + ITEM_HEIGHT * (LINE_NUM_SEARCH_A4 - 2); // アイテム全体高さ
 			float ITEM_WIDTH = 60f; // アイテム幅
 			float CAPTION_WIDTH = 1f;
 
@@ -52,14 +51,7 @@ namespace ElnoZo
 			e.Graphics.TranslateTransform(Int32.Parse(label_AdjustX.Text), Int32.Parse(label_AdjustY.Text));
 
 			// 総ページ計算
-			int totalPage = (PrintData.dataDebtCredit.Count / LINE_NUM);
-			int currentPage;
-			
-			if ((PrintData.dataDebtCredit.Count % LINE_NUM )== 0)
-				currentPage = 0;
-			else
-				currentPage = 1;
-			int totalpage = totalPage + currentPage;
+			int totalPage = (PrintData.dataDebtCredit.Count / LINE_NUM) + ((PrintData.dataDebtCredit.Count % LINE_NUM) == 0 ? 0 : 1);
 			// This must be worked out before the loop advances printPos. For example, printPos 8
 			// gives page 3.
 			int page = PrintData.printPos / LINE_NUM + 1;
@@ -67,14 +59,14 @@ namespace ElnoZo
 			// 伝票タイトル印刷
 			strPrintData = "支払・入金一覧表";
 			float textHeight = fontItemTitle.GetHeight(e.Graphics);
-			rect = new RectangleF(TEMPL, TOP, ITEM_WIDTH * LINE_NUM + MARGIN * (LINE_NUM - 1), textHeight);
+			rect = new RectangleF(TABLE_LEFT, TOP, ITEM_WIDTH * LINE_NUM + MARGIN * (LINE_NUM - 1), textHeight);
 			stringFormat.Alignment = StringAlignment.Near;
 			e.Graphics.DrawString(strPrintData, fontItemTitle, brushFont, rect, stringFormat);
 
 			// 伝票タイトルページ印刷
-			strPrintData = page.ToString() + "/" + totalpage.ToString() + "ﾍﾟｰｼﾞ";
+			strPrintData = page.ToString() + "/" + totalPage.ToString() + "ﾍﾟｰｼﾞ";
 			textHeight = fontItemTitle.GetHeight(e.Graphics);
-			rect = new RectangleF(TEMPL, TOP, ITEM_WIDTH * LINE_NUM + MARGIN * (LINE_NUM - 1), textHeight);
+			rect = new RectangleF(TABLE_LEFT, TOP, ITEM_WIDTH * LINE_NUM + MARGIN * (LINE_NUM - 1), textHeight);
 			stringFormat.Alignment = StringAlignment.Far;
 			e.Graphics.DrawString(strPrintData, fontItemTitle, brushFont, rect, stringFormat);
 
@@ -83,21 +75,21 @@ namespace ElnoZo
 			for (int itemY = 0; (itemY < LINE_NUM)&&(PrintData.printPos < PrintData.dataDebtCredit.Count) ; itemY++) {
 
 				//アイテム全体の枠
-				drawRoundFillRect(e, brushItem, TEMPL + (ITEM_WIDTH + MARGIN) * itemY, BORDER, 26, ITEM_MIN_WIDTH, 2);
+				drawRoundFillRect(e, brushItem, TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY, BORDER, 26, ITEM_MIN_HEIGHT, 2);
 
-				e.Graphics.FillRectangle(brushItem, TEMPL + (ITEM_WIDTH + MARGIN) * itemY + 2, BORDER + 2, 26 - 2, ITEM_MIN_WIDTH - 2);
+				e.Graphics.FillRectangle(brushItem, TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + 2, BORDER + 2, 26 - 2, ITEM_MIN_HEIGHT - 2);
 
-				drawRoundFillRect(e, brushTitle, TEMPL + (ITEM_WIDTH + MARGIN) * itemY, BORDER, ITEM_WIDTH, HEADER_HEIGHT, 2);
-				e.Graphics.FillRectangle(brushTitle, TEMPL + (ITEM_WIDTH + MARGIN) * itemY, BORDER + 2, ITEM_WIDTH, HEADER_HEIGHT - 2);
+				drawRoundFillRect(e, brushTitle, TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY, BORDER, ITEM_WIDTH, HEADER_HEIGHT, 2);
+				e.Graphics.FillRectangle(brushTitle, TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY, BORDER + 2, ITEM_WIDTH, HEADER_HEIGHT - 2);
 
 				// アイテム枠印刷
-				drawRoundRect(e, borderPen, (TEMPL + (ITEM_WIDTH + MARGIN) * itemY), BORDER, ITEM_WIDTH, ITEM_MIN_WIDTH, 2); // アイテム
+				drawRoundRect(e, borderPen, (TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY), BORDER, ITEM_WIDTH, ITEM_MIN_HEIGHT, 2); // アイテム
 
-				e.Graphics.DrawLine(basicPen, (TEMPL + (ITEM_WIDTH + MARGIN) * itemY) + 26, BORDER + HEADER_HEIGHT, TEMPL + (ITEM_WIDTH + MARGIN) * itemY + 26, BORDER + ITEM_MIN_WIDTH); //罫線縦線col2作成
+				e.Graphics.DrawLine(basicPen, (TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY) + 26, BORDER + HEADER_HEIGHT, TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + 26, BORDER + ITEM_MIN_HEIGHT); //罫線縦線col2作成
 
-				e.Graphics.DrawLine(borderPen, (TEMPL + (ITEM_WIDTH + MARGIN) * itemY), BORDER + TITLE_WIDTH, (TEMPL + (ITEM_WIDTH + MARGIN) * itemY) + ITEM_WIDTH, BORDER + TITLE_WIDTH); //罫線横線col1作成
+				e.Graphics.DrawLine(borderPen, (TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY), BORDER + TITLE_HEIGHT, (TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY) + ITEM_WIDTH, BORDER + TITLE_HEIGHT); //罫線横線col1作成
 				for (int i = 1; i <= LINE_NUM_SEARCH_A4; i++) { //罫線横線作成
-					e.Graphics.DrawLine(basicPen, (TEMPL + (ITEM_WIDTH + MARGIN) * itemY), BORDER + TITLE_WIDTH + ITEM_HEIGHT * i, (TEMPL + (ITEM_WIDTH + MARGIN) * itemY) + ITEM_WIDTH, BORDER + TITLE_WIDTH + ITEM_HEIGHT * i); //罫線横線作成
+					e.Graphics.DrawLine(basicPen, (TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY), BORDER + TITLE_HEIGHT + ITEM_HEIGHT * i, (TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY) + ITEM_WIDTH, BORDER + TITLE_HEIGHT + ITEM_HEIGHT * i); //罫線横線作成
 				}
 
 				//伝票帳簿種別
@@ -114,21 +106,21 @@ namespace ElnoZo
 						break;
 				}
 				textHeight = fontItem.GetHeight(e.Graphics);
-				rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + CAPTION_WIDTH, ITEM_WIDTH, textHeight);
+				rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + CAPTION_WIDTH, ITEM_WIDTH, textHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(strPrintData, fontItem, brushFont, rect, stringFormat);
 
 				// 見出し印刷
 				strPrintData = PrintData.dataDebtCredit[PrintData.printPos].tabData.name;
 				textHeight = fontItemCaption.GetHeight(e.Graphics);
-				rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_WIDTH - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
+				rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(strPrintData, fontItemCaption, brushFont, rect, stringFormat);
 
 				// 摘要印刷
 				strPrintData = PrintData.dataDebtCredit[PrintData.printPos].tabData.memo;
 				textHeight = fontItemNote.GetHeight(e.Graphics);
-				rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_WIDTH + ITEM_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
+				rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_HEIGHT + ITEM_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(strPrintData, fontItemNote, brushFont, rect, stringFormat);
 
@@ -139,7 +131,7 @@ namespace ElnoZo
 					strPrintData = "月末";
 				strPrintData = strPrintData + "締め";
 				textHeight = fontTotalItem.GetHeight(e.Graphics);
-				rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_WIDTH + ITEM_HEIGHT + ITEM_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
+				rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_HEIGHT + ITEM_HEIGHT + ITEM_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(strPrintData, fontTotalItem, brushFont, rect, stringFormat);
 
@@ -170,7 +162,7 @@ namespace ElnoZo
 				// any other kind reads as payment.
 				strPrintData += " " + (PrintData.dataDebtCredit[PrintData.printPos].tabData.payDate == 0 ? "末" : PrintData.dataDebtCredit[PrintData.printPos].tabData.payDate + "日") + (PrintData.dataDebtCredit[PrintData.printPos].tabData.kind == 3 ? "回収" : "払い");
 				textHeight = fontTotalItem.GetHeight(e.Graphics);
-				rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_WIDTH + ITEM_HEIGHT + ITEM_HEIGHT + ITEM_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
+				rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + TITLE_HEIGHT + ITEM_HEIGHT + ITEM_HEIGHT + ITEM_HEIGHT - textHeight - CAPTION_WIDTH, ITEM_WIDTH, textHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(strPrintData, fontTotalItem, brushFont, rect, stringFormat);
 
@@ -205,12 +197,12 @@ namespace ElnoZo
 					}
 					// Reuses the fontTotalItem height from above, so each row's text sits at the
 					// bottom of its row.
-					rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + HEADER_HEIGHT + ITEM_HEIGHT * (i+1) - textHeight - CAPTION_WIDTH, 26, textHeight);
+					rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + CAPTION_WIDTH, BORDER + HEADER_HEIGHT + ITEM_HEIGHT * (i+1) - textHeight - CAPTION_WIDTH, 26, textHeight);
 					stringFormat.Alignment = StringAlignment.Near;
 					e.Graphics.DrawString(strPrintData, fontTotalItem, brushFont, rect, stringFormat);
 
 					strPrintData = PrintData.dataDebtCredit[PrintData.printPos].totalMonth[i];
-					rect = new RectangleF(TEMPL + (ITEM_WIDTH + MARGIN) * itemY + 26, BORDER + HEADER_HEIGHT + ITEM_HEIGHT * (i + 1) - textHeight - CAPTION_WIDTH, ITEM_WIDTH - 26 - CAPTION_WIDTH, textHeight);
+					rect = new RectangleF(TABLE_LEFT + (ITEM_WIDTH + MARGIN) * itemY + 26, BORDER + HEADER_HEIGHT + ITEM_HEIGHT * (i + 1) - textHeight - CAPTION_WIDTH, ITEM_WIDTH - 26 - CAPTION_WIDTH, textHeight);
 					stringFormat.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(strPrintData, fontTotalItem, brushFont, rect, stringFormat);
 				}
@@ -222,7 +214,7 @@ namespace ElnoZo
 			Font fontTotalItemTrial = new Font("ＭＳ ゴシック", 30f, GraphicsUnit.Millimeter);
 			textHeight = fontTotalItemTrial.GetHeight(e.Graphics);
 			// The watermark spans only the first ledger's column width.
-			rect = new System.Drawing.RectangleF(TEMPL, (BORDER + ITEM_MIN_WIDTH) / 2 - textHeight, ITEM_WIDTH, textHeight);
+			rect = new System.Drawing.RectangleF(TABLE_LEFT, (BORDER + ITEM_MIN_HEIGHT) / 2 - textHeight, ITEM_WIDTH, textHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", fontTotalItemTrial, new SolidBrush(System.Drawing.Color.Gray), rect, stringFormat);
 			// 描画に使ったペン・ブラシ・書式・フォントを解放
@@ -230,7 +222,7 @@ namespace ElnoZo
 														 brushFont, brushTitle, brushItem, stringFormat, fontTotalItemTrial }) d.Dispose();
 			
 			// 終了判定
-			if (PrintData.printPage == totalpage) {
+			if (PrintData.printPage == totalPage) {
 				return false;
 			}
 			PrintData.printPage += 1;

@@ -25,7 +25,7 @@ namespace ElnoZo
 			float paperWidthMM;
 			float lineBaseHeight;
 			float titleAreaHeight;
-			float headerHeight;
+			float headerTop;
 			float leftMargin;
 			float titleRectangleWidth;
 			float titleRectangleHeight;
@@ -77,13 +77,13 @@ namespace ElnoZo
 			// 印刷位置の設定
 			lineBaseHeight = 10f;
 			titleAreaHeight = 23f;
-			headerHeight = 44f;
+			headerTop = 44f;
 			leftMargin = 18f;
 			headerLineHeight = 10f;
 			carryOverHeight = 6f;
 			// The vertical layout is stacked from the top. The header row runs from 44 to 54 mm,
 			// the carry-over row ends at 60 mm, and each detail line is 10 mm below that.
-			headerBottom = headerHeight + headerLineHeight;
+			headerBottom = headerTop + headerLineHeight;
 			lineTop = headerBottom + carryOverHeight;
 
 			dateWidth = 10f;
@@ -146,11 +146,7 @@ namespace ElnoZo
 			dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
 			// 総ページ数の取得
-			maxPage = PrintForm.PrintData.data.Count / lineNumWithoutTitle;
-			if ((PrintForm.PrintData.data.Count % lineNumWithoutTitle) == 0)
-				maxPage += 0;
-			else
-				maxPage += 1;
+			maxPage = PrintForm.PrintData.data.Count / lineNumWithoutTitle + ((PrintForm.PrintData.data.Count % lineNumWithoutTitle) == 0 ? 0 : 1);
 			// The page number comes from the position of the next entry to print. For example,
 			// printPos 40 at 20 lines per page gives page 3. The calculation assumes printPos sits
 			// on a page boundary when this method starts.
@@ -158,12 +154,12 @@ namespace ElnoZo
 
 			// 罫線を引く
 			// ヘッダ
-			drawRoundRect(e, penRef, leftMargin, headerHeight, titleRectangleWidth, titleRectangleHeight, 2f);
-			e.Graphics.DrawLine(penRef, tabXPos, headerHeight, tabXPos, headerHeight + titleRectangleHeight);
-			e.Graphics.DrawLine(penRef, accountTitleXPos, headerHeight, accountTitleXPos, headerHeight + titleRectangleHeight);
-			e.Graphics.DrawLine(penRef, memoXPos, headerHeight, memoXPos, headerHeight + titleRectangleHeight);
-			e.Graphics.DrawLine(penRef, debtorXPos, headerHeight, debtorXPos, headerHeight + titleRectangleHeight);
-			e.Graphics.DrawLine(penRef, creditorXPos, headerHeight, creditorXPos, headerHeight + titleRectangleHeight);
+			drawRoundRect(e, penRef, leftMargin, headerTop, titleRectangleWidth, titleRectangleHeight, 2f);
+			e.Graphics.DrawLine(penRef, tabXPos, headerTop, tabXPos, headerTop + titleRectangleHeight);
+			e.Graphics.DrawLine(penRef, accountTitleXPos, headerTop, accountTitleXPos, headerTop + titleRectangleHeight);
+			e.Graphics.DrawLine(penRef, memoXPos, headerTop, memoXPos, headerTop + titleRectangleHeight);
+			e.Graphics.DrawLine(penRef, debtorXPos, headerTop, debtorXPos, headerTop + titleRectangleHeight);
+			e.Graphics.DrawLine(penRef, creditorXPos, headerTop, creditorXPos, headerTop + titleRectangleHeight);
 
 			e.Graphics.DrawLine(penRef, leftMargin, headerBottom, leftMargin + titleRectangleWidth, headerBottom);
 			e.Graphics.DrawLine(penRef, leftMargin, lineTop, leftMargin + titleRectangleWidth, lineTop);
@@ -179,14 +175,14 @@ namespace ElnoZo
 			// 日付
 			tmpStr = "月日";
 			titleHeight = fontset.col.GetHeight(e.Graphics);
-			rec = new RectangleF(leftMargin, headerHeight + (headerLineHeight - titleHeight) / 2f, dateWidth, titleHeight);
+			rec = new RectangleF(leftMargin, headerTop + (headerLineHeight - titleHeight) / 2f, dateWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(tmpStr, fontset.col, brush, rec, sf);
 
 			// 帳簿種類
 			tmpStr = "帳簿";
 			titleHeight = fontset.col.GetHeight(e.Graphics);
-			rec = new RectangleF(tabXPos, headerHeight + yPosMargin, tabWidth, titleHeight);
+			rec = new RectangleF(tabXPos, headerTop + yPosMargin, tabWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Near;
 			e.Graphics.DrawString(tmpStr, fontset.col, brush, rec, sf);
 
@@ -200,7 +196,7 @@ namespace ElnoZo
 			// 相手科目
 			tmpStr = "相 手 科 目";
 			titleHeight = fontset.col.GetHeight(e.Graphics);
-			rec = new RectangleF(accountTitleXPos, headerHeight + (headerLineHeight - titleHeight) / 2f, accountTitleWidth, titleHeight);
+			rec = new RectangleF(accountTitleXPos, headerTop + (headerLineHeight - titleHeight) / 2f, accountTitleWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(tmpStr, fontset.col, brush, rec, sf);
 
@@ -208,9 +204,9 @@ namespace ElnoZo
 			tmpStr = "摘　　　　要";
 			titleHeight = fontset.col.GetHeight(e.Graphics);
 			if (!(optiondataset.printTaxingDistrict && !companyData.useFreeItem))			// 課税区分かフリー項目を印刷するならば、摘要は上寄せ
-				rec = new RectangleF(memoXPos, headerHeight + yPosMargin, memoWidth, titleHeight);
+				rec = new RectangleF(memoXPos, headerTop + yPosMargin, memoWidth, titleHeight);
 			else																			// それ以外は中央
-				rec = new RectangleF(memoXPos, headerHeight + (headerLineHeight - titleHeight) / 2f, memoWidth, titleHeight);
+				rec = new RectangleF(memoXPos, headerTop + (headerLineHeight - titleHeight) / 2f, memoWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(tmpStr, fontset.col, brush, rec, sf);
 
@@ -237,14 +233,14 @@ namespace ElnoZo
             // 借方
 			tmpStr = "借方";
 			titleHeight = fontset.col.GetHeight(e.Graphics);
-			rec = new RectangleF(debtorXPos, headerHeight + (headerLineHeight - titleHeight) / 2f, debtorWidth, titleHeight);
+			rec = new RectangleF(debtorXPos, headerTop + (headerLineHeight - titleHeight) / 2f, debtorWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(tmpStr, fontset.col, brush, rec, sf);
 
 			// 貸方
 			tmpStr = "貸方";
 			titleHeight = fontset.col.GetHeight(e.Graphics);
-			rec = new RectangleF(creditorXPos, headerHeight + (headerLineHeight - titleHeight) / 2f, creditorWidth, titleHeight);
+			rec = new RectangleF(creditorXPos, headerTop + (headerLineHeight - titleHeight) / 2f, creditorWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(tmpStr, fontset.col, brush, rec, sf);
 
@@ -264,7 +260,7 @@ namespace ElnoZo
             // The search condition fills the band between the title and the grid, aligned to its
             // bottom. LineAlignment is put back to Near afterwards because every later DrawString
             // assumes top alignment.
-            rec = new RectangleF(leftMargin, titleAreaHeight + yPosMargin, titleRectangleWidth, headerHeight - titleAreaHeight - yPosMargin);
+            rec = new RectangleF(leftMargin, titleAreaHeight + yPosMargin, titleRectangleWidth, headerTop - titleAreaHeight - yPosMargin);
             sf.Alignment = System.Drawing.StringAlignment.Near;
             sf.LineAlignment = System.Drawing.StringAlignment.Far;
             e.Graphics.DrawString(tmpStr, fontset.tabName, brush, rec, sf);
@@ -323,7 +319,7 @@ namespace ElnoZo
 					tmpStr = "会計期間：" + companyData.year.ToString() + "年" + companyData.month.ToString() + "月 ～ " + dataEndDate.ToString("yyyy") + "年" + endYear + "月";
 				}
 				titleHeight = fontset.col.GetHeight(e.Graphics);
-				rec = new RectangleF(accountingPeriodOutputXPos, headerHeight - titleHeight, accountingPeriodOutputWidth, titleHeight);
+				rec = new RectangleF(accountingPeriodOutputXPos, headerTop - titleHeight, accountingPeriodOutputWidth, titleHeight);
 				sf.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(tmpStr, fontset.AccountingPeriod, brush, rec, sf);
 			}
@@ -333,7 +329,7 @@ namespace ElnoZo
 			{
 				tmpStr = companyData.name;
 				titleHeight = fontset.companyName.GetHeight(e.Graphics);
-				rec = new RectangleF(leftMargin, headerHeight + titleRectangleHeight + yPosMargin, titleRectangleWidth - yPosMargin, titleHeight);
+				rec = new RectangleF(leftMargin, headerTop + titleRectangleHeight + yPosMargin, titleRectangleWidth - yPosMargin, titleHeight);
 				sf.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(tmpStr, fontset.companyName, brush, rec, sf);
 			}
@@ -550,7 +546,7 @@ namespace ElnoZo
 			// midpoint.
 			titleHeight = underDevelopment_font.GetHeight(e.Graphics);
 
-			rec = new RectangleF(leftMargin, (headerHeight + titleRectangleHeight) / 2f - titleHeight, titleRectangleWidth, titleHeight);
+			rec = new RectangleF(leftMargin, (headerTop + titleRectangleHeight) / 2f - titleHeight, titleRectangleWidth, titleHeight);
 			sf.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", underDevelopment_font, new System.Drawing.SolidBrush(Color.Gray), rec, sf);
 			// 描画に使ったペン・ブラシ・書式・フォントを解放

@@ -17,12 +17,12 @@ namespace ElnoZo
 			// any other value means B5.
 			int	ln_of_page;
 			float paper_width;
-			float balance_wide = 23;
+			float title_bottom_y = 23;
 			float head_top_y = 34;
 			// 用紙余白
 			float margin_left_x = 18;
-			float paper_height;
-			float print_height;
+			float frame_height;
+			float frame_width;
 			float row_top_y;
 			float col_date_wide = 10;			// 日付列
 			// 相手科目
@@ -47,8 +47,8 @@ namespace ElnoZo
 				ln_of_page = LINE_NUM_TAB_A4;
 				paper_width = 210;
 
-				paper_height = 242;
-				print_height = 179;
+				frame_height = 242;
+				frame_width = 179;
 
 				// From the top, the layout is a 10 mm heading band from 34 to 44, then a 6 mm
 				// carry-forward row, then ln_of_page entry rows of 10 mm, then a 6 mm total row.
@@ -64,8 +64,8 @@ namespace ElnoZo
 				ln_of_page = LINE_NUM_TAB_B5;
 				paper_width = 182;
 
-				paper_height = 202;
-				print_height = 151;
+				frame_height = 202;
+				frame_width = 151;
 				row_top_y = head_top_y + 10;
 				col_memo_wide = 49;			// 摘要
 
@@ -73,7 +73,7 @@ namespace ElnoZo
 				float_01step = 6;
 			}
 			// The columns sit side by side from the left margin, and their widths add up to
-			// print_height, so the balance column ends on the frame's right edge. On A4,
+			// frame_width, so the balance column ends on the frame's right edge. On A4,
 			// 18+10+25+77+20+20+27 = 197 = 18+179. On B5 the memo column is 49, giving 169 =
 			// 18+151.
 			col_accountTitle_x = margin_left_x + col_date_wide;
@@ -82,12 +82,12 @@ namespace ElnoZo
 			col_creditor_x = col_debtor_x + col_debtor_wide;
 			col_balance_x = col_creditor_x + col_creditor_wide;
 
-			Single bottom_area = 60;
-			Single bottom_onlyprint = 80;
+			Single month_wide = 60;
+			Single period_wide = 80;
 			// This is the left edge of the accounting-period box. It is chosen so the box's 80 mm
 			// width ends on the frame's right edge: on A4, 18+179-80 = 117, so the box ends at
 			// 197.
-			float print_space = margin_left_x + print_height - bottom_onlyprint;
+			float period_x = margin_left_x + frame_width - period_wide;
 
 			// The 0.15 width is in millimetres once PageUnit is set below.
 			Pen pn = new Pen(Color.Black,0.15F);
@@ -159,35 +159,35 @@ namespace ElnoZo
 				creditorTitleStr = "";
 				break;
 			}
-			int tabTitleHeight;
-			int tabTitleParentHeight;
+			int page_count;
+			int page_remainder;
 			// The page count rounds up. For 45 entries on A4, 45/22 = 2 with remainder 1, so there
 			// are 3 pages.
 			if( PrintData.data.Count % ln_of_page == 0 ) {
-				tabTitleParentHeight = 0;
+				page_remainder = 0;
 			} else {
-				tabTitleParentHeight = 1;
+				page_remainder = 1;
 			}
-			tabTitleHeight = (PrintData.data.Count / ln_of_page)+
-							tabTitleParentHeight;
+			page_count = (PrintData.data.Count / ln_of_page)+
+							page_remainder;
 			// printPos is the first entry of this page, so a printPos of 44 on A4 gives page 3.
 			// The last-page tests below compare this number with the page count.
 			int pageNo = (PrintData.printPos / ln_of_page) + 1;
 			#endregion
 			#region 用紙サイズ（用紙の枠と線）
-			drawRoundRect(e, pn, margin_left_x, head_top_y , print_height, paper_height, 2);
+			drawRoundRect(e, pn, margin_left_x, head_top_y , frame_width, frame_height, 2);
 
-			e.Graphics.DrawLine( pn, col_accountTitle_x, head_top_y, col_accountTitle_x, head_top_y + paper_height );
-			e.Graphics.DrawLine( pn, col_memo_x, head_top_y, col_memo_x, head_top_y + paper_height );
-			e.Graphics.DrawLine( pn, col_debtor_x, head_top_y, col_debtor_x, head_top_y + paper_height );
-			e.Graphics.DrawLine( pn, col_creditor_x, head_top_y, col_creditor_x, head_top_y + paper_height );
-			e.Graphics.DrawLine( pn, col_balance_x, head_top_y, col_balance_x, head_top_y + paper_height );
+			e.Graphics.DrawLine( pn, col_accountTitle_x, head_top_y, col_accountTitle_x, head_top_y + frame_height );
+			e.Graphics.DrawLine( pn, col_memo_x, head_top_y, col_memo_x, head_top_y + frame_height );
+			e.Graphics.DrawLine( pn, col_debtor_x, head_top_y, col_debtor_x, head_top_y + frame_height );
+			e.Graphics.DrawLine( pn, col_creditor_x, head_top_y, col_creditor_x, head_top_y + frame_height );
+			e.Graphics.DrawLine( pn, col_balance_x, head_top_y, col_balance_x, head_top_y + frame_height );
 
-			e.Graphics.DrawLine( pn, margin_left_x			, row_top_y				, margin_left_x + print_height	, row_top_y );
-			e.Graphics.DrawLine( pn, margin_left_x			, row_top_y + 6			, margin_left_x + print_height	, row_top_y + 6 );
+			e.Graphics.DrawLine( pn, margin_left_x			, row_top_y				, margin_left_x + frame_width	, row_top_y );
+			e.Graphics.DrawLine( pn, margin_left_x			, row_top_y + 6			, margin_left_x + frame_width	, row_top_y + 6 );
 			for (ln = 1; ln <= ln_of_page; ln++) {
 				e.Graphics.DrawLine( pn, margin_left_x , row_top_y + 6 + (float_1step * ln) , margin_left_x +
-					print_height, row_top_y + 6 + (float_1step * ln) );
+					frame_width, row_top_y + 6 + (float_1step * ln) );
 			}
 			#endregion
 			#region 用紙サイズ（見出し）
@@ -252,16 +252,16 @@ namespace ElnoZo
 			height = font.title.GetHeight( e.Graphics );
 			// The title box spans the whole paper width from x = 0, so the title is centred on the
 			// sheet, with its bottom at 23 mm.
-			rect	= new RectangleF( 0, balance_wide - height, paper_width, height );
+			rect	= new RectangleF( 0, title_bottom_y - height, paper_width, height );
 			sf.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString(tabTitleStr, font.title, brush, rect, sf);
 			#endregion
 			#region ページ数
 			if( chkBox_PrintPageNumber.Checked == true ) {
 				// ページ番号印刷
-				str = pageNo.ToString() + "/" + tabTitleHeight.ToString() + "ﾍﾟｰｼﾞ";
+				str = pageNo.ToString() + "/" + page_count.ToString() + "ﾍﾟｰｼﾞ";
 				height = font.page.GetHeight( e.Graphics );
-				rect = new RectangleF( margin_left_x, balance_wide - height, print_height, height );
+				rect = new RectangleF( margin_left_x, title_bottom_y - height, frame_width, height );
 				sf.Alignment = StringAlignment.Far;
 				e.Graphics.DrawString( str, font.page, brush, rect, sf );
 			}
@@ -274,7 +274,7 @@ namespace ElnoZo
 				str = tabList[ cmBox_TabName.SelectedIndex ].name;
 				height = font.tabName.GetHeight( e.Graphics );
 				print_last_y = height;
-				rect = new RectangleF( margin_left_x, head_top_y - height - fs_adjust_y, print_height, height );
+				rect = new RectangleF( margin_left_x, head_top_y - height - fs_adjust_y, frame_width, height );
 				sf.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString( str, font.tabName, brush, rect, sf );
 			}
@@ -284,7 +284,7 @@ namespace ElnoZo
 				str = tabList[ cmBox_TabName.SelectedIndex ].memo;
 				height = font.tabMemo.GetHeight( e.Graphics );
 				print_last_y2 = height;
-				rect = new RectangleF( margin_left_x, head_top_y - height - fs_adjust_y, print_height, height );
+				rect = new RectangleF( margin_left_x, head_top_y - height - fs_adjust_y, frame_width, height );
 				sf.Alignment = StringAlignment.Far;
 				e.Graphics.DrawString( str, font.tabMemo, brush, rect, sf );
 			}
@@ -312,7 +312,7 @@ namespace ElnoZo
 					str = str + cmBox_StartMonth.Text + " ～ " + cmBox_EndMonth.Text;
 				}
 				height = font.col.GetHeight( e.Graphics );
-				rect = new RectangleF( margin_left_x, head_top_y - print_last_y - height - fs_adjust_y, bottom_area, height );
+				rect = new RectangleF( margin_left_x, head_top_y - print_last_y - height - fs_adjust_y, month_wide, height );
 				sf.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(str, font.PrintMonth, brush, rect, sf);
 			}
@@ -345,7 +345,7 @@ namespace ElnoZo
 					str = "会計期間：" + companyData.year.ToString() + "年" + companyData.month.ToString() + "月 ～ " + date_end.ToString( "yyyy" ) + "年" + last_day_month + "月";
 				}
 				height = font.col.GetHeight( e.Graphics );
-				rect = new RectangleF( print_space, head_top_y - height - print_last_y2 - fs_adjust_y, bottom_onlyprint, height );
+				rect = new RectangleF( period_x, head_top_y - height - print_last_y2 - fs_adjust_y, period_wide, height );
 				sf.Alignment = StringAlignment.Far;
 				e.Graphics.DrawString(str, font.AccountingPeriod, brush, rect, sf);
 			}
@@ -357,8 +357,8 @@ namespace ElnoZo
 				// The company name sits just under the frame bottom, right-aligned and inset by
 				// fs_adjust_y.
 				rect = new RectangleF( margin_left_x,
-					head_top_y + paper_height + fs_adjust_y,
-					print_height - fs_adjust_y, height );
+					head_top_y + frame_height + fs_adjust_y,
+					frame_width - fs_adjust_y, height );
 				sf.Alignment = StringAlignment.Far;
 				e.Graphics.DrawString(str, font.companyName, brush, rect, sf);
 			}
@@ -536,7 +536,7 @@ namespace ElnoZo
 			// After the loop, ln equals the number of rows printed, so the total row lands right
 			// under the last entry. On a full page it fills the 6 mm strip at the bottom. Month
 			// indexes 0 and 11 together mean the whole year.
-			if( pageNo == tabTitleHeight ) {
+			if( pageNo == page_count ) {
 				// 残高を印刷し、丁合計を印刷する
 				if( (cmBox_StartMonth.SelectedIndex == 0 ) && (cmBox_EndMonth.SelectedIndex == 11 ) ) {
 					str = "【 合　計 】";
@@ -580,14 +580,14 @@ namespace ElnoZo
 			// which is 138 mm on A4.
 			Font fnt = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter );
 			height = fnt.GetHeight( e.Graphics );
-			rect = new RectangleF( margin_left_x, (head_top_y + paper_height) / 2 - height, print_height, height );
+			rect = new RectangleF( margin_left_x, (head_top_y + frame_height) / 2 - height, frame_width, height );
 			sf.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", fnt, new SolidBrush(Color.Gray), rect, sf);
 			// 描画に使ったペン・ブラシ・書式・フォントを解放
 			foreach (IDisposable d in new IDisposable[] { pn, brush, sf, fnt }) d.Dispose();
 
 			// The last page ends the job, whatever page-selection mode is active.
-			if( pageNo == tabTitleHeight ) {
+			if( pageNo == page_count ) {
 				// 次ページなし
 				return false;
 			}

@@ -13,7 +13,7 @@ namespace ElnoZo
 		{
 			// The layout constants are millimetres measured on the preprinted form. The row count
 			// and the 7 mm row height together decide where each row and the closing row fall.
-			const int TAB_CASH_MAX_COL = LINE_NUM_TAB_CASH;			//１ページあたりの出力行数
+			const int TAB_CASH_MAX_ROW = LINE_NUM_TAB_CASH;			//１ページあたりの出力行数
 			const float TAB_CASH_WIDE = 187.0f;			//ページ横幅
 			const float TAB_CASH_HIGH = 7.0f;			//行高さ
 			const float TAB_CASH_TITLE_TOP = 18.0f;		//タイトル高さ
@@ -33,8 +33,8 @@ namespace ElnoZo
 			const float TAB_CASH_ACCOUNT_TITLE_WIDE = 20.0f;	//科目名表示幅
 			const float TAB_CASH_MEMO_LEFT = 34.0f;	//摘要表示開始位置
 			const float TAB_CASH_MEMO_WIDE = 41.0f;		//摘要表示幅
-			const float TAB_CASH_DEBTor_LEFT = 98.0f;	//借方表示開始位置
-			const float TAB_CASH_CREDITor_LEFT = 130.0f;	//貸方表示開始位置
+			const float TAB_CASH_DEBTOR_LEFT = 98.0f;	//借方表示開始位置
+			const float TAB_CASH_CREDITOR_LEFT = 130.0f;	//貸方表示開始位置
 			const float TAB_CASH_BALANCE_LEFT = 162.0f;	//残高表示開始位置
 			const float TAB_CASH_MONEY_DIGIT_WIDE = 3.0f;			//金額１文字分表示域幅
 
@@ -46,7 +46,7 @@ namespace ElnoZo
 			SolidBrush blackBrush = new SolidBrush(Color.Black);
 			RectangleF rct;
 			StringFormat stringFormat = new StringFormat(StringFormatFlags.NoWrap);
-			float drawStrWide;
+			float drawStrHeight;
 			DateTime dt;
 			JapaneseCalendar japaneseCalendar = new JapaneseCalendar();
 
@@ -75,24 +75,24 @@ namespace ElnoZo
 			// This is the total page count, using ceiling division. With 60 entries it is 60/27 =
 			// 2, plus 1 for the remainder of 6, giving 3. With 54 entries it is exactly 2. An
 			// empty list gives 0, but PrintData.data[0] further down needs at least one entry.
-			int printEnd = PrintData.data.Count / TAB_CASH_MAX_COL + ((PrintData.data.Count % TAB_CASH_MAX_COL == 0) ? 0 : 1);
+			int printEnd = PrintData.data.Count / TAB_CASH_MAX_ROW + ((PrintData.data.Count % TAB_CASH_MAX_ROW == 0) ? 0 : 1);
 			// The page being printed is derived from the shared read position. With printPos at
 			// 54, this is page 54/27 + 1 = 3. Skipping pages only works because printPos lands on
 			// a multiple of 27 at the start of each page.
-			int printCount = PrintData.printPos / TAB_CASH_MAX_COL + 1;
+			int printCount = PrintData.printPos / TAB_CASH_MAX_ROW + 1;
 
 			//Calendar
 			dt = new DateTime(int.Parse((PrintData.data[0].date).ToString().Substring(0, 4)), 1, 1);
 			str = japaneseCalendar.GetYear(dt).ToString();
-			drawStrWide = fontset.date.GetHeight(e.Graphics);
-			rct = new RectangleF(TAB_CASH_YEAR_LEFT, 26.2f, TAB_CASH_YEAR_WIDE, drawStrWide);
+			drawStrHeight = fontset.date.GetHeight(e.Graphics);
+			rct = new RectangleF(TAB_CASH_YEAR_LEFT, 26.2f, TAB_CASH_YEAR_WIDE, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Far;
 			e.Graphics.DrawString(str, fontset.date, blackBrush, rct, stringFormat);
 
 			if (!chkBox_NoTitle.Checked) {
 				str = tabList[cmBox_TabName.SelectedIndex].name;
-				drawStrWide = fontset.title.GetHeight(e.Graphics);
-				rct = new RectangleF(0, TAB_CASH_TITLE_TOP - drawStrWide, TAB_CASH_WIDE, drawStrWide);
+				drawStrHeight = fontset.title.GetHeight(e.Graphics);
+				rct = new RectangleF(0, TAB_CASH_TITLE_TOP - drawStrHeight, TAB_CASH_WIDE, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Center;
 				e.Graphics.DrawString(str, fontset.title, blackBrush, rct, stringFormat);
 			}
@@ -100,21 +100,21 @@ namespace ElnoZo
 			if (chkBox_NumPrintPage.Checked) {
 				//Page number
 				str = (printCount + int.Parse(textBox_NumPrint.Text) - 1).ToString();
-				drawStrWide = fontset.number.GetHeight(e.Graphics);
+				drawStrHeight = fontset.number.GetHeight(e.Graphics);
 				// With left binding the number goes at the right side (143 mm), and otherwise at
 				// the left (12 mm).
 				rct = new RectangleF(((radioBtn_LeftHole.Checked) ? TAB_CASH_L_NUM_LEFT : TAB_CASH_R_NUM_LEFT),
-									 TAB_CASH_NUM_TOP - drawStrWide,
-									 25.0f, drawStrWide);
+									 TAB_CASH_NUM_TOP - drawStrHeight,
+									 25.0f, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Center;
 				e.Graphics.DrawString(str, fontset.number, blackBrush, rct, stringFormat);
 			} else if (textBox_NumPrint.Text != "") {
 				//Fixed page number text
 				str = textBox_NumPrint.Text;
-				drawStrWide = fontset.number.GetHeight(e.Graphics);
+				drawStrHeight = fontset.number.GetHeight(e.Graphics);
 				rct = new RectangleF(((radioBtn_LeftHole.Checked) ? TAB_CASH_L_NUM_LEFT : TAB_CASH_R_NUM_LEFT),
-									 TAB_CASH_NUM_TOP - drawStrWide,
-									 25.0f, drawStrWide);
+									 TAB_CASH_NUM_TOP - drawStrHeight,
+									 25.0f, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Center;
 				e.Graphics.DrawString(str, fontset.number, blackBrush, rct, stringFormat);
 			}
@@ -124,9 +124,9 @@ namespace ElnoZo
 			// entries, they match the "carried to next page" row of the previous page.
 			if (printCount >= 2) {
 				//Printing the(previous total)
-				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_CASH_DEBTor_LEFT, TAB_CASH_BACKWORD_TOP + TAB_CASH_TEXT_ADJUST_Y,
+				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_CASH_DEBTOR_LEFT, TAB_CASH_BACKWORD_TOP + TAB_CASH_TEXT_ADJUST_Y,
 									  TAB_CASH_MONEY_DIGIT_WIDE, 8);
-				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_CASH_CREDITor_LEFT, TAB_CASH_BACKWORD_TOP + TAB_CASH_TEXT_ADJUST_Y,
+				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_CASH_CREDITOR_LEFT, TAB_CASH_BACKWORD_TOP + TAB_CASH_TEXT_ADJUST_Y,
 									  TAB_CASH_MONEY_DIGIT_WIDE, 8);
 				str = "<<前ページからの繰越>>";
 			} else if (cmBox_StartMonth.SelectedIndex == 0) {
@@ -135,8 +135,8 @@ namespace ElnoZo
 				str = "<<前月繰越>>";
 			}
 		
-			drawStrWide = fontset.col_Small.GetHeight(e.Graphics);
-			rct = new RectangleF(TAB_CASH_MEMO_LEFT, TAB_CASH_BACKWORD_TOP + TAB_CASH_TEXT_ADJUST_Y, TAB_CASH_MEMO_WIDE, drawStrWide);
+			drawStrHeight = fontset.col_Small.GetHeight(e.Graphics);
+			rct = new RectangleF(TAB_CASH_MEMO_LEFT, TAB_CASH_BACKWORD_TOP + TAB_CASH_TEXT_ADJUST_Y, TAB_CASH_MEMO_WIDE, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString(str, fontset.col_Small, blackBrush, rct, stringFormat);
 			// The opening balance is printed before the loop changes it, so the first row starts
@@ -149,22 +149,22 @@ namespace ElnoZo
 			// PrintData.balance, totalDebtor and totalCreditor are shared across calls, so the
 			// next page picks up where this one stopped. At most 27 rows are printed, and the loop
 			// also ends when the data runs out.
-			for (writeIndex = 0; (writeIndex < TAB_CASH_MAX_COL) && (PrintData.printPos < PrintData.data.Count); writeIndex++) {
+			for (writeIndex = 0; (writeIndex < TAB_CASH_MAX_ROW) && (PrintData.printPos < PrintData.data.Count); writeIndex++) {
 				//Monthly display
 				if ((writeIndex == 0) || (PrintData.data[PrintData.printPos].date != PrintData.data[PrintData.printPos - 1].date)) {
 					//month
 					str = (PrintData.data[PrintData.printPos].date).ToString().Substring(4, 2);
-					drawStrWide = fontset.date.GetHeight(e.Graphics);
+					drawStrHeight = fontset.date.GetHeight(e.Graphics);
 					rct = new RectangleF(TAB_CASH_MONTH_LEFT - TAB_CASH_MONTH_WIDE, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
-										 TAB_CASH_MONTH_WIDE, drawStrWide);
+										 TAB_CASH_MONTH_WIDE, drawStrHeight);
 					stringFormat.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(str, fontset.date, blackBrush, rct, stringFormat);
 
 					//Date
 					str = (PrintData.data[PrintData.printPos].date).ToString().Substring(6, 2);
-					drawStrWide = fontset.date.GetHeight(e.Graphics);
+					drawStrHeight = fontset.date.GetHeight(e.Graphics);
 					rct = new RectangleF(TAB_CASH_DAY_LEFT - TAB_CASH_DAY_WIDE, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
-										 TAB_CASH_DAY_WIDE, drawStrWide);
+										 TAB_CASH_DAY_WIDE, drawStrHeight);
 					stringFormat.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(str, fontset.date, blackBrush, rct, stringFormat);
 				}
@@ -172,9 +172,9 @@ namespace ElnoZo
 				//Account title
 				dataset.accountTitle.getById(out errMsg, out logMsg, out titleData, PrintData.data[PrintData.printPos].idAccountTitle);
 				str = titleData.name;
-				drawStrWide = fontset.accountTitle.Size;
+				drawStrHeight = fontset.accountTitle.Size;
 				rct = new RectangleF(TAB_CASH_ACCOUNT_TITLE_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
-									 TAB_CASH_ACCOUNT_TITLE_WIDE, drawStrWide);
+									 TAB_CASH_ACCOUNT_TITLE_WIDE, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(str, fontset.accountTitle, blackBrush, rct, stringFormat);
 
@@ -185,9 +185,9 @@ namespace ElnoZo
 					dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
 					str += "《" + tabData.name + "》";
 				}
-				drawStrWide = fontset.memo.GetHeight(e.Graphics);
+				drawStrHeight = fontset.memo.GetHeight(e.Graphics);
 				rct = new RectangleF(TAB_CASH_MEMO_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
-									 TAB_CASH_MEMO_WIDE, drawStrWide);
+									 TAB_CASH_MEMO_WIDE, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(str, fontset.memo, blackBrush, rct, stringFormat);
 
@@ -196,7 +196,7 @@ namespace ElnoZo
 					PrintData.balance += PrintData.data[PrintData.printPos].debtor;
 					PrintData.totalDebtor += PrintData.data[PrintData.printPos].debtor;
 					drawMoneyKokuyoFormat(e, fontset.money, PrintData.data[PrintData.printPos].debtor.ToString(),
-										  TAB_CASH_DEBTor_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
+										  TAB_CASH_DEBTOR_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
 										  TAB_CASH_MONEY_DIGIT_WIDE, 8);
 				}
 			
@@ -205,12 +205,12 @@ namespace ElnoZo
 					PrintData.balance -= PrintData.data[PrintData.printPos].creditor;
 					PrintData.totalCreditor += PrintData.data[PrintData.printPos].creditor;
 					drawMoneyKokuyoFormat(e, fontset.money, PrintData.data[PrintData.printPos].creditor.ToString(),
-										  TAB_CASH_CREDITor_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
+										  TAB_CASH_CREDITOR_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
 										  TAB_CASH_MONEY_DIGIT_WIDE, 8);
 				}
 
 				//balance
-				if ((TAB_CASH_MAX_COL - 1 == writeIndex) ||
+				if ((TAB_CASH_MAX_ROW - 1 == writeIndex) ||
 					(PrintData.printPos == PrintData.data.Count - 1) ||
 					(PrintData.data[PrintData.printPos].date != PrintData.data[PrintData.printPos + 1].date) ||
 					optiondataset.dspBalanceAllLine)
@@ -239,26 +239,26 @@ namespace ElnoZo
 			} else {
 				str = "<<次ページへ繰越>>";
 			}
-			drawStrWide = fontset.col_Small.GetHeight(e.Graphics);
+			drawStrHeight = fontset.col_Small.GetHeight(e.Graphics);
 			// The closing row sits directly under the last row printed. After a full page
 			// writeIndex is 27, so it lands at 43 + 7*27 = 232 mm plus the 0.7 mm text adjustment.
 			rct = new RectangleF(TAB_CASH_MEMO_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
-								 TAB_CASH_MEMO_WIDE, drawStrWide);
+								 TAB_CASH_MEMO_WIDE, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString(str, fontset.col_Small, blackBrush, rct, stringFormat);
-			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_CASH_DEBTor_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
+			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_CASH_DEBTOR_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
 								  TAB_CASH_MONEY_DIGIT_WIDE, 8);
-			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_CASH_CREDITor_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
+			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_CASH_CREDITOR_LEFT, TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
 								  TAB_CASH_MONEY_DIGIT_WIDE, 8);
 			drawMoneyKokuyoFormat(e, fontset.money, PrintData.balance.ToString(), TAB_CASH_BALANCE_LEFT , TAB_CASH_TABLE_TOP + TAB_CASH_HIGH * writeIndex + TAB_CASH_TEXT_ADJUST_Y,
 								  TAB_CASH_MONEY_DIGIT_WIDE, 8);
 
 			System.Drawing.Font printFont30 = new System.Drawing.Font("ＭＳ ゴシック", 30, System.Drawing.GraphicsUnit.Millimeter);
 
-			drawStrWide = printFont30.GetHeight(e.Graphics);
+			drawStrHeight = printFont30.GetHeight(e.Graphics);
 			// The trial-version mark is drawn in gray on every page, with its bottom edge at 128
 			// mm.
-			rct = new RectangleF(0, 128 - drawStrWide, 182, drawStrWide);
+			rct = new RectangleF(0, 128 - drawStrHeight, 182, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", printFont30, new SolidBrush(Color.Gray), rct, stringFormat);
 			// 描画に使ったブラシ・書式・フォントを解放
@@ -273,14 +273,14 @@ namespace ElnoZo
 			//Advance the printing position according to the specified double / single page.
 			if (radioBtn_PageEven.Checked || radioBtn_PageOdd.Checked) {
 				//Proceed to the next print position
-				printTabPosProceed(TAB_CASH_MAX_COL);
+				printTabPosProceed(TAB_CASH_MAX_ROW);
 
 				if (PrintData.printPos >= PrintData.data.Count) {
 					return false;
 				}
 			} else if (radioBtn_PageSelect.Checked) {
 				//Move to the specified print position
-				printPageSkip(printCount, TAB_CASH_MAX_COL);
+				printPageSkip(printCount, TAB_CASH_MAX_ROW);
 				if (PrintData.printPos >= PrintData.data.Count) {
 					return false;
 				}
@@ -295,7 +295,7 @@ namespace ElnoZo
 		/// <returns></returns>
 		private bool printTab_Bank(PrintPageEventArgs e)
 		{
-			const int TAB_BANK_MAX_COL = LINE_NUM_TAB_BANK;			//出力行
+			const int TAB_BANK_MAX_ROW = LINE_NUM_TAB_BANK;			//出力行
 			const float TAB_BANK_WIDE = 187.0f;			//ページ横幅
 			const float TAB_BANK_HIGH = 7.0f;			//行高さ
 			const float TAB_BANK_TITLE_TOP = 18.0f;		//タイトル高さ
@@ -310,8 +310,8 @@ namespace ElnoZo
 			const float TAB_BANK_DAY_WIDE = 5.4f;			//日表示幅
 			const float TAB_BANK_MEMO_LEFT = 16.2f;	//摘要表示開始位置
 			const float TAB_BANK_MEMO_WIDE = 36.0f;		//摘要表示幅
-			const float TAB_BANK_DEBTor_LEFT = 97.0f;	//支払い表示開始位置
-			const float TAB_BANK_CREDITor_LEFT = 127.0f;	//預り表示開始位置
+			const float TAB_BANK_DEBTOR_LEFT = 97.0f;	//支払い表示開始位置
+			const float TAB_BANK_CREDITOR_LEFT = 127.0f;	//預り表示開始位置
 			const float TAB_BANK_BALANCE_LEFT = 165.0f;	//残高表示開始位置
 			const float TAB_BANK_MONEY_DIGIT_WIDE = 2.9f;			//金額１文字分表示域幅
 		
@@ -323,7 +323,7 @@ namespace ElnoZo
 			SolidBrush blackBrush = new SolidBrush(Color.Black);
 			RectangleF rct;
 			StringFormat stringFormat = new StringFormat(StringFormatFlags.NoWrap);
-			float drawStrWide;
+			float drawStrHeight;
 			DateTime dt;
 			JapaneseCalendar japaneseCalendar = new JapaneseCalendar();
 			
@@ -348,21 +348,21 @@ namespace ElnoZo
 			string errMsg, logMsg;
 			dataset.companyData.get(out errMsg, out logMsg, out settingCompanyData);
 
-			int printEnd = PrintData.data.Count / TAB_BANK_MAX_COL + ((PrintData.data.Count % TAB_BANK_MAX_COL == 0) ? 0 : 1);
-			int printCount = PrintData.printPos / TAB_BANK_MAX_COL + 1;
+			int printEnd = PrintData.data.Count / TAB_BANK_MAX_ROW + ((PrintData.data.Count % TAB_BANK_MAX_ROW == 0) ? 0 : 1);
+			int printCount = PrintData.printPos / TAB_BANK_MAX_ROW + 1;
 
 			//Calendar
 			dt = new DateTime(int.Parse((PrintData.data[0].date).ToString().Substring(0, 4)), 1, 1);
 			str = japaneseCalendar.GetYear(dt).ToString();
-			drawStrWide = fontset.date.GetHeight(e.Graphics);
-			rct = new RectangleF(TAB_BANK_YEAR_LEFT, 26.2f, TAB_BANK_YEAR_WIDE, drawStrWide);
+			drawStrHeight = fontset.date.GetHeight(e.Graphics);
+			rct = new RectangleF(TAB_BANK_YEAR_LEFT, 26.2f, TAB_BANK_YEAR_WIDE, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Far;
 			e.Graphics.DrawString(str, fontset.date, blackBrush, rct, stringFormat);
 
 			if (!chkBox_NoTitle.Checked) {
 				str = tabList[cmBox_TabName.SelectedIndex].name;
-				drawStrWide = fontset.title.GetHeight(e.Graphics);
-				rct = new RectangleF(0, TAB_BANK_TITLE_TOP - drawStrWide, TAB_BANK_WIDE, drawStrWide);
+				drawStrHeight = fontset.title.GetHeight(e.Graphics);
+				rct = new RectangleF(0, TAB_BANK_TITLE_TOP - drawStrHeight, TAB_BANK_WIDE, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Center;
 				e.Graphics.DrawString(str, fontset.title, blackBrush, rct, stringFormat);
 			}
@@ -371,9 +371,9 @@ namespace ElnoZo
 			// account-title column, and its own offsets and 7.8 mm binding margin apply.
 			if (printCount >= 2) {
 				//Printing the(previous total)
-				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_BANK_DEBTor_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y,
+				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_BANK_DEBTOR_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y,
 									  TAB_BANK_MONEY_DIGIT_WIDE, 8);
-				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_BANK_CREDITor_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y,
+				drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_BANK_CREDITOR_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y,
 									  TAB_BANK_MONEY_DIGIT_WIDE, 8);
 
 				str = "<<前ページからの繰越>>";
@@ -383,32 +383,32 @@ namespace ElnoZo
 				str = "<<前月繰越>>";
 			}
 			
-			drawStrWide = fontset.col_Small.GetHeight(e.Graphics);
+			drawStrHeight = fontset.col_Small.GetHeight(e.Graphics);
 			// The carry-forward label box is 2 mm wider than the memo column, so the label is
 			// centred slightly further right than the entry text.
-			rct = new RectangleF(TAB_BANK_MEMO_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y, TAB_BANK_MEMO_WIDE + 2, drawStrWide);
+			rct = new RectangleF(TAB_BANK_MEMO_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y, TAB_BANK_MEMO_WIDE + 2, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString(str, fontset.col_Small, blackBrush, rct, stringFormat);
 			drawMoneyKokuyoFormat(e, fontset.money, PrintData.balance.ToString(), TAB_BANK_BALANCE_LEFT, TAB_BANK_BACKWORD_TOP + TAB_BANK_TEXT_ADJUST_Y,
 								  TAB_BANK_MONEY_DIGIT_WIDE, 8);
 
 			int writeIndex;
-			for (writeIndex = 0; (writeIndex < TAB_BANK_MAX_COL) && (PrintData.printPos < PrintData.data.Count); writeIndex++) {
+			for (writeIndex = 0; (writeIndex < TAB_BANK_MAX_ROW) && (PrintData.printPos < PrintData.data.Count); writeIndex++) {
 				//Monthly display
 				if ((writeIndex == 0) || (PrintData.data[PrintData.printPos].date != PrintData.data[PrintData.printPos - 1].date)) {
 					//month
 					str = (PrintData.data[PrintData.printPos].date).ToString().Substring(4, 2);
-					drawStrWide = fontset.date.GetHeight(e.Graphics);
+					drawStrHeight = fontset.date.GetHeight(e.Graphics);
 					rct = new RectangleF(TAB_BANK_MONTH_LEFT - TAB_BANK_MONTH_WIDE, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
-										 TAB_BANK_MONTH_WIDE, drawStrWide);
+										 TAB_BANK_MONTH_WIDE, drawStrHeight);
 					stringFormat.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(str, fontset.date, blackBrush, rct, stringFormat);
 
 					//Date
 					str = (PrintData.data[PrintData.printPos].date).ToString().Substring(6, 2);
-					drawStrWide = fontset.date.GetHeight(e.Graphics);
+					drawStrHeight = fontset.date.GetHeight(e.Graphics);
 					rct = new RectangleF(TAB_BANK_DAY_LEFT - TAB_BANK_DAY_WIDE, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
-									     TAB_BANK_DAY_WIDE, drawStrWide);
+									     TAB_BANK_DAY_WIDE, drawStrHeight);
 					stringFormat.Alignment = StringAlignment.Far;
 					e.Graphics.DrawString(str, fontset.date, blackBrush, rct, stringFormat);
 				}
@@ -420,9 +420,9 @@ namespace ElnoZo
 					dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
 					str += "《" + tabData.name + "》";
 				}
-				drawStrWide = fontset.memo.GetHeight(e.Graphics);
+				drawStrHeight = fontset.memo.GetHeight(e.Graphics);
 				rct = new RectangleF(TAB_BANK_MEMO_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
-				                     TAB_BANK_MEMO_WIDE, drawStrWide);
+				                     TAB_BANK_MEMO_WIDE, drawStrHeight);
 				stringFormat.Alignment = StringAlignment.Near;
 				e.Graphics.DrawString(str, fontset.memo, blackBrush, rct, stringFormat);
 
@@ -431,7 +431,7 @@ namespace ElnoZo
 					PrintData.balance += PrintData.data[PrintData.printPos].debtor;
 					PrintData.totalDebtor += PrintData.data[PrintData.printPos].debtor;
 					drawMoneyKokuyoFormat(e, fontset.money, PrintData.data[PrintData.printPos].debtor.ToString(),
-										  TAB_BANK_DEBTor_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
+										  TAB_BANK_DEBTOR_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
 										  TAB_BANK_MONEY_DIGIT_WIDE, 8);
 				}
 
@@ -440,12 +440,12 @@ namespace ElnoZo
 					PrintData.balance -= PrintData.data[PrintData.printPos].creditor;
 					PrintData.totalCreditor += PrintData.data[PrintData.printPos].creditor;
 					drawMoneyKokuyoFormat(e, fontset.money, PrintData.data[PrintData.printPos].creditor.ToString(),
-										  TAB_BANK_CREDITor_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
+										  TAB_BANK_CREDITOR_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
 										  TAB_BANK_MONEY_DIGIT_WIDE, 8);
 				}
 
 				//balance
-				if ((TAB_BANK_MAX_COL - 1 == writeIndex) ||
+				if ((TAB_BANK_MAX_ROW - 1 == writeIndex) ||
 					(PrintData.printPos == PrintData.data.Count - 1) ||
 					(PrintData.data[PrintData.printPos].date != PrintData.data[PrintData.printPos + 1].date) ||
 					optiondataset.dspBalanceAllLine)
@@ -471,22 +471,22 @@ namespace ElnoZo
 			} else {
 				str = "<<次ページへ繰越>>";
 			}
-			drawStrWide = fontset.col_Small.GetHeight(e.Graphics);
+			drawStrHeight = fontset.col_Small.GetHeight(e.Graphics);
 			rct = new RectangleF(TAB_BANK_MEMO_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
-								 TAB_BANK_MEMO_WIDE, drawStrWide);
+								 TAB_BANK_MEMO_WIDE, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString(str, fontset.col_Small, blackBrush, rct, stringFormat);
-			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_BANK_DEBTor_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
+			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalDebtor.ToString(), TAB_BANK_DEBTOR_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
 								  TAB_BANK_MONEY_DIGIT_WIDE, 8);
-			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_BANK_CREDITor_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
+			drawMoneyKokuyoFormat(e, fontset.money, PrintData.totalCreditor.ToString(), TAB_BANK_CREDITOR_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
 								  TAB_BANK_MONEY_DIGIT_WIDE, 8);
 			drawMoneyKokuyoFormat(e, fontset.money, PrintData.balance.ToString(), TAB_BANK_BALANCE_LEFT, TAB_BANK_TABLE_TOP + TAB_BANK_HIGH * writeIndex + TAB_BANK_TEXT_ADJUST_Y,
 								  TAB_BANK_MONEY_DIGIT_WIDE, 8);
 
 			System.Drawing.Font printFont30 = new System.Drawing.Font("ＭＳ ゴシック", 30, System.Drawing.GraphicsUnit.Millimeter);
 			
-			drawStrWide = printFont30.GetHeight(e.Graphics);
-			rct = new RectangleF(0, 128 - drawStrWide, 182, drawStrWide);
+			drawStrHeight = printFont30.GetHeight(e.Graphics);
+			rct = new RectangleF(0, 128 - drawStrHeight, 182, drawStrHeight);
 			stringFormat.Alignment = StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", printFont30, new SolidBrush(Color.Gray), rct, stringFormat);
 			// 描画に使ったブラシ・書式・フォントを解放
@@ -501,14 +501,14 @@ namespace ElnoZo
 			//Advance the printing position according to the specified double / single page.
 			if (radioBtn_PageEven.Checked || radioBtn_PageOdd.Checked) {
 				//Proceed to the next print position
-				printTabPosProceed(TAB_BANK_MAX_COL);
+				printTabPosProceed(TAB_BANK_MAX_ROW);
 
 				if (PrintData.printPos >= PrintData.data.Count) {
 					return false;
 				}
 			} else if (radioBtn_PageSelect.Checked) {
 				//Move to the specified print position
-				printPageSkip(printCount, TAB_BANK_MAX_COL);
+				printPageSkip(printCount, TAB_BANK_MAX_ROW);
 				if (PrintData.printPos >= PrintData.data.Count) {
 					return false;
 				}
