@@ -43,7 +43,7 @@ namespace ElnoZo {
 				return;
 			}
 			// 年度の入力チェック
-			if (!CompLib.StrCheck.isDate(this.texBox_year.Text.ToString() + "0101")
+			if (!CompLib.StrCheck.isDate(this.texBox_year.Text + "0101")
 				|| int.Parse(this.texBox_year.Text) < 2000
 				|| int.Parse(this.texBox_year.Text) > 2030) {
 				MessageBox.Show("年度は西暦形式で2000～2030の半角数字を入力してください");
@@ -70,7 +70,7 @@ namespace ElnoZo {
 					+ "保存場所とファイル名を決定してください");
 
 			// パスを整えてファイルダイアログに表示
-			this.saveFileDialog1.FileName = this.texBox_year.Text.ToString()
+			this.saveFileDialog1.FileName = this.texBox_year.Text
 											+ this.texBox_company.Text;
 
 			// ファイル保存用ファイルパスを取得 （ファイルダイアログを開く）

@@ -721,7 +721,7 @@ namespace ElnoZo
 		{
 			// The page-number check runs only while the checkbox is ticked. After a failed check,
 			// the value is reset to 1 and focus stays in the box.
-			if (this.chkBox_NumPrintPage.Checked == true && !StrCheck.isPage((string)this.textBox_NumPrint.Text))
+			if (this.chkBox_NumPrintPage.Checked == true && !StrCheck.isPage(this.textBox_NumPrint.Text))
 			{
 				MessageBox.Show("印刷開始ページ番号は4桁以内の半角数字を入力してください", "確認");
 				this.textBox_NumPrint.Focus();

@@ -136,7 +136,7 @@ namespace ElnoZo
         }
 
         /// <summary>
-        /// 面倒明細帳選択
+        /// 支払・入金一覧表選択
         /// </summary>
         public void PayPrintStatus()
         {
@@ -257,7 +257,7 @@ namespace ElnoZo
         /// <summary>
         /// 設計書にしたがい、フォームの各コンポーネントを表示・非表示・有効・無効などに設定する
         /// </summary>
-        public void CHANGE_STATUS()
+        public void ChangeStatus()
         {
             // Search printing has no case here and SearchPrintStatus is called on its own. Any
             // other state leaves the controls unchanged.
@@ -274,7 +274,7 @@ namespace ElnoZo
                 case (int)PRINT_STATE.YEAR_ACCOUNT:
                     this.YearAccountTitlePrintStatus();
                     break;
-                // 面倒明細帳
+                // 支払・入金一覧表
                 case (int)PRINT_STATE.PAY:
                     this.PayPrintStatus();
                     break;
@@ -304,7 +304,7 @@ namespace ElnoZo
                 }
                 else {
                     // Split on commas; each piece is either one page or a start-end range.
-                    printPageSelectStr = textBox_PageSelect.Text.ToString().Split(',');
+                    printPageSelectStr = textBox_PageSelect.Text.Split(',');
                     // Both lists are rebuilt from scratch on each call.
                     printPageSelectTmpList.Clear();
                     printPageSelectNumList.Clear();
@@ -322,8 +322,6 @@ namespace ElnoZo
                                 return     false;
                             }
 
-                            i = Int32.Parse(str.Substring(0, ind));
-                            
                             // Both ends are inclusive, so "2-4" adds 2, 3 and 4.
                             for (i = Int32.Parse(str.Substring(0, ind));
                                 i <= Int32.Parse(str.Substring(ind+1));
@@ -603,11 +601,7 @@ namespace ElnoZo
 
                     // Ceiling of rows divided by maxLine. With 22 lines on A4, 45 rows give 2 + 1
                     // = 3 pages, 44 rows give 2, and no rows give 0.
-                    int num1 = PrintData.data.Count / maxLine;
-                    int num2;
-                    if (PrintData.data.Count % maxLine == 0) num2 = 0;
-                    else num2 = 1;
-                    PrintData.printPageNum = num1 + num2;
+                    PrintData.printPageNum = PrintData.data.Count / maxLine + (PrintData.data.Count % maxLine == 0 ? 0 : 1);
 
                     // ページ選択
                     if (PrintData.printPos >= PrintData.data.Count)     return false;
@@ -631,21 +625,13 @@ namespace ElnoZo
                         case (int)PRINT_PAPER.A4_PLAIN:         
                             { 
                                 maxLine = LINE_NUM_ACCOUNTTITLE_A4; 
-                                int num3 = PrintData.data.Count / maxLine;
-                                int num4;
-                                if (PrintData.data.Count % maxLine == 0) num4 = 0;
-                                else num4 = 1;
-                                PrintData.printPageNum = num3 + num4;
+                                PrintData.printPageNum = PrintData.data.Count / maxLine + (PrintData.data.Count % maxLine == 0 ? 0 : 1);
                                 break;
                             } // A4
                         case (int)PRINT_PAPER.B5_PLAIN:         
                             { 
                                 maxLine = LINE_NUM_ACCOUNTTITLE_B5; 
-                                int num3 = PrintData.data.Count / maxLine;
-                                int num4;
-                                if (PrintData.data.Count % maxLine == 0) num4 = 0;
-                                else num4 = 1;
-                                PrintData.printPageNum = num3 + num4;
+                                PrintData.printPageNum = PrintData.data.Count / maxLine + (PrintData.data.Count % maxLine == 0 ? 0 : 1);
                                 break;
                             } // B5
                         case (int)PRINT_PAPER.A4_CORRECT_PAY:   
@@ -659,11 +645,7 @@ namespace ElnoZo
                                 }
                                 else {
 
-                                    int num3 = 1 + ((PrintData.data.Count - maxLine - 1) / maxLine);
-                                    int num4;
-                                    if ((PrintData.data.Count - maxLine - 1) % maxLine == 0) num4 = 0;
-                                    else num4 = 1;
-                                    PrintData.printPageNum = num3 + num4;
+                                    PrintData.printPageNum = 1 + ((PrintData.data.Count - maxLine - 1) / maxLine) + ((PrintData.data.Count - maxLine - 1) % maxLine == 0 ? 0 : 1);
                                 }
                                 break;
                             } // A4ヨコ穴あり
@@ -784,14 +766,8 @@ namespace ElnoZo
                     // Each side is paged on its own at 32 rows and the two page counts are added,
                     // so debtor and creditor rows never share a page. For example, 33 debtor rows
                     // and 5 creditor rows give 2 + 1 = 3 pages.
-                    int tmp2 = creCount / maxLine;
-                    int tmp3;
-                    tmp3 = (creCount % maxLine == 0) ? 0 : 1;
-                    creditorNum = tmp2 + tmp3;
-                    int tmp4 = debCount / maxLine;
-                    int tmp5;
-                    tmp5 = (debCount % maxLine == 0) ? 0 : 1;
-                    debtorNum = tmp4 + tmp5;
+                    creditorNum = creCount / maxLine + ((creCount % maxLine == 0) ? 0 : 1);
+                    debtorNum = debCount / maxLine + ((debCount % maxLine == 0) ? 0 : 1);
 
                     // This state never calls CreatePrintPageSelectNumList, so selected pages are
                     // not checked against this total.
@@ -812,10 +788,7 @@ namespace ElnoZo
 
                     // Same ceiling as the other page counts: a partly filled last page still
                     // counts as a page.
-                    int num5 = PrintData.data.Count / maxLine;
-                    if (PrintData.data.Count % maxLine == 0) 
-                        PrintData.printPageNum = num5;
-                    else PrintData.printPageNum = num5 + 1;
+                    PrintData.printPageNum = PrintData.data.Count / maxLine + (PrintData.data.Count % maxLine == 0 ? 0 : 1);
 
                     if (PrintData.printPos >= PrintData.data.Count)     return false;
                     else if (!this.CreatePrintPageSelectNumList())    return false;

@@ -272,22 +272,22 @@ namespace ElnoZo
         private void radioButtonTabPrint_CheckedChanged(object sender, EventArgs e)
         {
             printState = (int)PRINT_STATE.TAB;
-            CHANGE_STATUS();
+            ChangeStatus();
         }
         private void radioButtonAccountTitle_CheckedChanged(object sender, EventArgs e)
         {
             printState = (int)PRINT_STATE.ACCOUNT_TITLE;
-            CHANGE_STATUS();
+            ChangeStatus();
         }
         private void radioButtonYearAccountTitle_CheckedChanged(object sender, EventArgs e)
         {
             printState = (int)PRINT_STATE.YEAR_ACCOUNT;
-            CHANGE_STATUS();
+            ChangeStatus();
         }
         private void radioButtonPay_CheckedChanged(object sender, EventArgs e)
         {
             printState = (int)PRINT_STATE.PAY;
-            CHANGE_STATUS();
+            ChangeStatus();
         }
 
         private void cmBox_TabName_ItemSet()
