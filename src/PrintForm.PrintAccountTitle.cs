@@ -71,7 +71,7 @@ namespace ElnoZo
             string tmp;
 
             System.Drawing.Pen pen2;
-            pen2 = new System.Drawing.Pen(System.Drawing.Color.Black, (float)0.15);
+            pen2 = new System.Drawing.Pen(System.Drawing.Color.Black, 0.15f);
 
             PrintFontSet fontSet;
             fontSet = new PrintFontSet(cmBox_FontSize.SelectedIndex);
@@ -236,7 +236,7 @@ namespace ElnoZo
                 {
                     // Era year of January 1 of companyData.year, for example "令和05", using the Japanese
                     // calendar on a user-overridable culture.
-                    DateTime dt = new DateTime(Int32.Parse(companyData.year.ToString()), 1, 1);
+                    DateTime dt = new DateTime(companyData.year, 1, 1);
                     CultureInfo culture = new CultureInfo("ja-JP", true);
                     culture.DateTimeFormat.Calendar = new JapaneseCalendar();
                     DateTimeFormatInfo f = new DateTimeFormatInfo();
@@ -265,7 +265,7 @@ namespace ElnoZo
             {
                 if (this.optiondataset.dspCalendarChange)
                 {
-                    DateTime dtStart = new DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
+                    DateTime dtStart = new DateTime(companyData.year, companyData.month, 1);
                     // The period ends one day before the same month of the following year. For
                     // example, a start of April 1 gives an end of March 31 the next year.
                     DateTime dtEnd = dtStart.AddYears(1).AddDays(-1);
@@ -290,7 +290,7 @@ namespace ElnoZo
                 }
                 else
                 {
-                    DateTime dtStart = new DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
+                    DateTime dtStart = new DateTime(companyData.year, companyData.month, 1);
                     DateTime dtEnd = dtStart.AddYears(1).AddDays(-1);
                     string year2 = (Int32.Parse(dtEnd.ToString("MM")) < 10) ? dtEnd.ToString().Substring(6, 1) : dtEnd.ToString().Substring(5, 2);
 

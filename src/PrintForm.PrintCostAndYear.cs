@@ -458,7 +458,6 @@ namespace ElnoZo {
             // 上部1回目のみ
             DateTime dt2;
             CultureInfo ci;
-            DateTimeFormatInfo dtfi;
             // ggyy formats the era name and a two-digit era year through the Japanese calendar set
             // on the culture.
             if (this.optiondataset.dspCalendarChange)
@@ -466,9 +465,6 @@ namespace ElnoZo {
                 dt2 = new DateTime(int.Parse(companyData.year.ToString().Substring(0, 4)), 1, 1);
                 ci = new CultureInfo("ja-JP", true);
                 ci.DateTimeFormat.Calendar = new JapaneseCalendar();
-                dtfi = new DateTimeFormatInfo();
-                dtfi = ci.DateTimeFormat;
-                dtfi.Calendar = ci.DateTimeFormat.Calendar;
                 str =  dt2.ToString("ggyy", ci) + "年度　年間科目一覧";
             }else{
                 str =  companyData.year.ToString() + "年度　年間科目一覧";

@@ -44,8 +44,8 @@ namespace ElnoZo
 			e.Graphics.PageUnit = GraphicsUnit.Millimeter;
 
 			// 現在ページ設定をセット
-			if (flgPrint) e.Graphics.TranslateTransform((float)(PrinterUnitConvert.Convert((double)printDocument.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d),
-                                                 (float)(PrinterUnitConvert.Convert((double)printDocument.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d));
+			if (flgPrint) e.Graphics.TranslateTransform((float)(PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d),
+                                                 (float)(PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d));
 
 			// ユーザー設定オフセットをセット
 			e.Graphics.TranslateTransform(Int32.Parse(label_AdjustX.Text), Int32.Parse(label_AdjustY.Text));

@@ -137,8 +137,8 @@ namespace ElnoZo
 			e.Graphics.PageUnit = GraphicsUnit.Millimeter;
             // 印刷可能領域の余白分を戻す
             e.Graphics.TranslateTransform(
-                (float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)printDocument.DefaultPageSettings.PrintableArea.Left, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10d),
-                (float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)printDocument.DefaultPageSettings.PrintableArea.Top, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10d));
+                (float)(System.Drawing.Printing.PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Left, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10d),
+                (float)(System.Drawing.Printing.PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Top, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10d));
 
 			// adjust分を代入
 			e.Graphics.TranslateTransform(Int32.Parse(label_AdjustX.Text), Int32.Parse(label_AdjustY.Text)); 
@@ -282,7 +282,7 @@ namespace ElnoZo
 				if (optiondataset.dspCalendarChange)
 				{
 					//JapaneseCalendarを使用する、ja-JPカルチャー
-					System.DateTime dataStartDate = new System.DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
+					System.DateTime dataStartDate = new System.DateTime(companyData.year, companyData.month, 1);
 					// The period end is one year after the first day of the starting month, minus
 					// one day. For example, a start of April 1 gives an end of March 31 the
 					// following year.
@@ -299,16 +299,13 @@ namespace ElnoZo
 					// The Japanese calendar is set on the culture so that the "gg" era and "yy"
 					// year formats produce era-based years.
 					ci.DateTimeFormat.Calendar = new System.Globalization.JapaneseCalendar();
-					System.Globalization.DateTimeFormatInfo dtfi = new System.Globalization.DateTimeFormatInfo();
-					dtfi = ci.DateTimeFormat;
-					dtfi.Calendar = ci.DateTimeFormat.Calendar;
 
 					tmpStr = "会計期間：" + dataStartDate.ToString("ggyy", ci) + "年" + companyData.month.ToString() + "月 ～ " + dataEndDate.ToString("ggyy", ci) + "年" + endYear + "月";
 				}
 				else
 				{
 					//西暦
-					System.DateTime dataStartDate = new System.DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
+					System.DateTime dataStartDate = new System.DateTime(companyData.year, companyData.month, 1);
 
 					System.DateTime dataEndDate = dataStartDate.AddYears(1).AddDays(-1);
 					string endYear;

@@ -293,12 +293,9 @@ namespace ElnoZo
 			if( chkBox_PrintMonth.Checked == true ) {
 				DateTime date;
 				if( optiondataset.dspCalendarChange == true ){
-					date = new DateTime( int.Parse(companyData.year.ToString()), 1, 1 );
+					date = new DateTime( companyData.year, 1, 1 );
 					CultureInfo ci = new CultureInfo( "ja-JP", true );
 					ci.DateTimeFormat.Calendar = new JapaneseCalendar();
-					DateTimeFormatInfo dtfi = new DateTimeFormatInfo();
-					dtfi = ci.DateTimeFormat;
-					dtfi.Calendar = ci.DateTimeFormat.Calendar;
 
 					// The "ggyy" format gives the era name and the two-digit era year.
 					str = date.ToString( "ggyy", ci ) + "年度 ";
@@ -323,7 +320,7 @@ namespace ElnoZo
 				DateTime date_end;
 				string last_day_month;
 				if( optiondataset.dspCalendarChange == true ){
-					date = new DateTime( int.Parse(companyData.year.ToString()),int.Parse(companyData.month.ToString()), 1 );
+					date = new DateTime( companyData.year,companyData.month, 1 );
 					// The fiscal year ends one day before one year after the first day of the
 					// start month. For example, year 2023 and month 4 give 2024-03-31.
 					date_end = date.AddYears(1);
@@ -332,13 +329,10 @@ namespace ElnoZo
 
 					CultureInfo ci = new CultureInfo( "ja-JP", true );
 					ci.DateTimeFormat.Calendar = new JapaneseCalendar();
-					DateTimeFormatInfo dtfi = new DateTimeFormatInfo();
-					dtfi = ci.DateTimeFormat;
-					dtfi.Calendar = ci.DateTimeFormat.Calendar;
 
 					str = "会計期間：" +  date.ToString( "ggyy", ci ) + "年" + companyData.month.ToString() + "月 ～ " + date_end.ToString( "ggyy", ci ) + "年" + last_day_month + "月";
 				}else{
-					date = new DateTime( int.Parse(companyData.year.ToString()), int.Parse(companyData.month.ToString()), 1 );
+					date = new DateTime( companyData.year, companyData.month, 1 );
 					date_end = date.AddYears(1);
 					date_end = date_end.AddDays(-1);
 					last_day_month = int.Parse(date_end.ToString("MM"))<10 ? date_end.ToString().Substring(6,1) : date_end.ToString().Substring(5,2);
