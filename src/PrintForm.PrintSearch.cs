@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using CompLib;
-using ElnoZo;
 
 namespace ElnoZo
 {

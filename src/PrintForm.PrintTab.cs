@@ -479,7 +479,6 @@ namespace ElnoZo
 					e.Graphics.DrawString( str, font.freeMemo, brush, rect, sf );
 				}
 
-				Decimal wk;	// 汎用変数
 				// 借方金額印字
 				if( PrintData.data[PrintData.printPos].debtor != 0 ) {
 					// Debits raise the running balance and credits lower it. The totals are held
@@ -487,8 +486,7 @@ namespace ElnoZo
 					// cell blank.
 					PrintData.balance += PrintData.data[PrintData.printPos].debtor;
 					PrintData.totalDebtor += PrintData.data[PrintData.printPos].debtor;
-					wk = PrintData.data[PrintData.printPos].debtor;
-					str = StrConv.toCommaMoney(wk.ToString());
+					str = StrConv.toCommaMoney(PrintData.data[PrintData.printPos].debtor.ToString());
 					height = font.money.GetHeight( e.Graphics );
 					rect = new RectangleF( col_debtor_x, row_top_y + float_01step
 								 + (float_1step * ln) + fs_adjust_y, col_debtor_wide, height );
@@ -500,8 +498,7 @@ namespace ElnoZo
 				if( PrintData.data[PrintData.printPos].creditor != 0 ) {
 					PrintData.balance -= PrintData.data[PrintData.printPos].creditor;
 					PrintData.totalCreditor += PrintData.data[PrintData.printPos].creditor;
-					wk = PrintData.data[PrintData.printPos].creditor;
-					str = StrConv.toCommaMoney(wk.ToString());
+					str = StrConv.toCommaMoney(PrintData.data[PrintData.printPos].creditor.ToString());
 					height = font.money.GetHeight( e.Graphics );
 					rect = new RectangleF( col_creditor_x, row_top_y + float_01step
 								 + (float_1step * ln) + fs_adjust_y, col_creditor_wide, height);
